@@ -1,0 +1,23 @@
+using EventSnsWrapper.Abstractions;
+
+namespace EventSnsWrapper.Models.SnsEvents
+{
+    /// <summary>
+    /// Event for adding an application to the blocked list; only path and hash are filled.
+    /// </summary>
+    public class AddingAppToBlockedList : ISnsEvent
+    {
+        public ushort CountParameters => 15;
+
+        public string[] Parameters { get; }
+
+        public uint EventType => 0x4100006C;
+
+        public AddingAppToBlockedList(string path, string hash)
+        {
+            Parameters = new string[CountParameters];
+            Parameters[(int)EventParametrType.FilePath] = path;
+            Parameters[(int)EventParametrType.HashKey] = hash;
+        }
+    }
+}

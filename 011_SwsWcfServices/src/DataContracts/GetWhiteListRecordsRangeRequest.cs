@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace SwsWcfServices.DataContracts
+{
+    /// <summary>
+    /// Request with no fields.
+    /// </summary>
+    [DataContract]
+    public class GetWhiteListRecordsRangeRequest
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.Serialization;
+using SwsCommon.DataContracts;
+
+namespace SwsWcfServices.DataContracts
+{
+    /// <summary>
+    /// The driver layer fills only SessionId.
+    /// </summary>
+    [DataContract]
+    public class RunExecutableInExistingSessionResponse : WcfCommonResponse
+    {
+        [DataMember]
+        public string ExecutablePath { get; set; }
+
+        [DataMember]
+        public uint SessionId { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+using AltalixCommon.DataContracts;
+
+namespace GarsaLia.DataContract
+{
+    /// <summary>
+    /// Adds no members; error fields come only from WcfCommonResponse.
+    /// </summary>
+    [DataContract]
+    public class SendAltalixDriverDemandsResponse : WcfCommonResponse
+    {
+      
+    }
+
+
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using SwsCommon.Models;
+
+namespace SwsCommon.Utils
+{
+  /// <summary>
+  /// Converts between the 26-hex-character rule descriptor and a readable form. Layout: protocol 2,
+  /// local port 4, remote port 4, remote address 8, remote mask 8.
+  /// </summary>
+  public static class ConvertObjectNameForNetworkRuleUtil
+  {
+    public static readonly Dictionary<string, string> protocols = new NetworkProtocolDictionary().GetProtocols();
+    public static string ConvertObjectNameForNetworkRule(string objectName)
+    {
+      // Throws if objectName is shorter than 26 characters; extra characters are ignored.
+      string protocol = objectName.Substring(0, 2);
+      string localPort = objectName.Substring(2, 4);
+      string remotePort = objectName.Substring(6, 4);
+      string remoteAdrr = objectName.Substring(10, 8);
+      string remoteMask = objectName.Substring(18, 8);
+
+      // Reverse lookup from the hex code to the protocol name; an unknown code is shown as "*".
+      if (protocols.Values.Contains(protocol) && !string.IsNullOrEmpty(protocol))
+      {
+        protocol = protocols.FirstOrDefault(x => x.Value == protocol).Key.ToUpper();
+      }
+      else
+      {
+        protocol = "*";
+      }
+
+      // Ports are hex, e.g. "0050" becomes 80; unparseable text becomes "*".
+      if (ushort.TryParse(localPort, System.Globalization.NumberStyles.HexNumber,
+            System.Globalization.CultureInfo.CurrentCulture, out ushort locPort) && !string.IsNullOrEmpty(localPort))
+      {
+        localPort = locPort.ToString();
+      }
+      else
+      {
+        localPort = "*";
+      }
+
+      if (ushort.TryParse(remotePort, System.Globalization.NumberStyles.HexNumber,
+            System.Globalization.CultureInfo.CurrentCulture, out ushort remPort) && !string.IsNullOrEmpty(remotePort))
+      {
+        remotePort = remPort.ToString();
+      }
+      else
+      {
+        remotePort = "*";
+      }
+
+      // Always true here because Substring returned exactly 8 characters, so the "*" branch is not
+      // reached.
+      if (remoteAdrr.Length == 8)
+      {
+        string[] adrr = { remoteAdrr.Substring(0, 2), remoteAdrr.Substring(2, 2), remoteAdrr.Substring(4, 2), remoteAdrr.Substring(6, 2) };
+        string remoteAdrrD = string.Empty;
+
+        for (int i = 0; i < 4; i++)
+        {
+          ushort.TryParse(adrr[i], System.Globalization.NumberStyles.HexNumber,
+            System.Globalization.CultureInfo.CurrentCulture, out ushort i_);
+
+          string j_ = decimal.ToByte(i_).ToString();
+          remoteAdrrD += j_;
+
+          if (i < 3)
+            remoteAdrrD += ".";
+        }
+
+        remoteAdrr = remoteAdrrD;
+      }
+      else
+      {
+        remoteAdrr = "*";
+      }
+
+      if (remoteMask.Length == 8)
+      {
+        string[] mask = { remoteMask.Substring(0, 2), remoteMask.Substring(2, 2), remoteMask.Substring(4, 2), remoteMask.Substring(6, 2) };
+        string remoteMaskD = string.Empty;
+
+        for (int i = 0; i < 4; i++)
+        {
+          ushort.TryParse(mask[i], System.Globalization.NumberStyles.HexNumber,
+            System.Globalization.CultureInfo.CurrentCulture, out ushort i_);
+
+          string j_ = decimal.ToByte(i_).ToString();
+          remoteMaskD += j_;
+
+          if (i < 3)
+            remoteMaskD += ".";
+        }
+
+        remoteMask = remoteMaskD;
+      }
+      else
+      {
+        remoteMask = "*";
+      }
+
+      return $"{protocol}  ||  local: {localPort}  ||  remote: {remoteAdrr} / {remoteMask} : {remotePort}";
+    }
+
+    /// <summary>
+    /// Inverse of ConvertObjectNameForNetworkRule. Any field that does not parse keeps its default:
+    /// protocol "00", ports "0000", address "00000000", mask "FFFFFFFF".
+    /// </summary>
+    public static string ParseNetworkParameters(string protocolP, string localportP, string remoteportP, string remoteaddressP, string remoteaddressmaskP)
+    {
+      var formulated_protocol = "00";
+      var formulated_localport = "0000";
+      var formulated_remoteport = "0000";
+      var formulated_remoteaddress = "00000000";
+      var formulated_remoteaddressmask = "FFFFFFFF";
+
+      // The parameters are packed into "name=value;" pairs and split again, so a value containing
+      // ';' or '=' is cut at that character.
+      string fullString = $"protocol={protocolP};localport={localportP};remoteport={remoteportP};remoteaddress={remoteaddressP};remoteaddressmask={remoteaddressmaskP}";
+      string[] parametrsNetworkRule = fullString.Split(';');
+
+      foreach (string x in parametrsNetworkRule)
+      {
+        var xx = x.Split('=');
+
+        if (xx.Count() < 2)
+          continue;
+
+        switch (xx[0].ToLower())
+        {
+          case "protocol":
+            // Protocol names are matched upper-cased against the dictionary keys.
+            if (!protocols.Keys.Contains(xx[1].ToUpper()))
+              continue;
+            formulated_protocol = protocols[xx[1].ToUpper()];
+            break;
+          case "localport":
+
+            if (!ushort.TryParse(xx[1], out ushort locport))
+              continue;
+            string locport_tmp = locport.ToString("X");
+            // Left-pads to 4 hex digits, e.g. 443 becomes "01BB".
+            formulated_localport = new string('0', 4 - locport_tmp.Length) + locport_tmp;
+            break;
+
+          case "remoteport":
+            if (!ushort.TryParse(xx[1], out ushort remport))
+              continue;
+            string remport_tmp = remport.ToString("X");
+            formulated_remoteport = new string('0', 4 - remport_tmp.Length) + remport_tmp;
+            break;
+
+          case "remoteaddress":
+            // IPAddress.TryParse also accepts IPv6 and short IPv4 forms, which the Split('.')
+            // below then indexes as four octets.
+            if (!IPAddress.TryParse(xx[1], out IPAddress adrr))
+              continue;
+
+            string[] address = xx[1].Split('.');
+
+            string reversedRemoteAddr = "";
+
+            for (int j = 0; j < 4; j++)
+            {
+              byte k_ = byte.Parse(address[j]);
+              string j_ = k_.ToString("X");
+              reversedRemoteAddr += new string('0', 2 - j_.Length) + j_;
+            }
+            formulated_remoteaddress = reversedRemoteAddr;
+            break;
+
+          case "remoteaddressmask":
+            if (!IPAddress.TryParse(xx[1], out IPAddress mask))
+              continue;
+
+            string[] maskmask = xx[1].Split('.');
+
+              string reversedRemoteAddrMask = "";
+
+            for (int j = 0; j < 4; j++)
+            {
+              byte k_ = byte.Parse(maskmask[j]);
+              string j_ = k_.ToString("X");
+              reversedRemoteAddrMask += new string('0', 2 - j_.Length) + j_;
+            }
+
+            formulated_remoteaddressmask = reversedRemoteAddrMask;
+            break;
+        }
+      }
+
+      return $"{formulated_protocol}{formulated_localport}{formulated_remoteport}{formulated_remoteaddress}{formulated_remoteaddressmask}";
+    }
+  }
+}
