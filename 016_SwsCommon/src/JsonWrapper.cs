@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace SwsCommon
+namespace SwsCommon.Utils
 {
   /// <summary>
   /// Thin pass-through to Newtonsoft.Json using its default settings.

@@ -5,7 +5,7 @@ using Microsoft.Win32;
 using SwsCommon;
 using SwsCommon.Interfaces;
 
-namespace SwsCommon
+namespace SwsCommon.Utils
 {
   /// <summary>
   /// Reads and writes sandbox settings under HKLM. Most accessors try the "Secret Net

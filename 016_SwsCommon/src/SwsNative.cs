@@ -24,7 +24,7 @@ namespace SwsCommon
 
         public static IntPtr CreateEvent(bool manualReset, bool initialState, string eventName = null)
         {
-            IntPtr handle = NativeMethods.CreateEvent(IntPtr.Zero, true, false, eventName);
+            IntPtr handle = NativeMethods.CreateEvent(IntPtr.Zero, manualReset, initialState, eventName);
             if (handle == IntPtr.Zero)
             {
                 throw new Exception(string.Format("CreateEvent failed, GetLastError={0}", Marshal.GetLastWin32Error()));

@@ -9,6 +9,14 @@ namespace SwsConstantsCLI
         ExeTrustLevelCheckedAllowed = 2,
         ExeTrustLevelCheckedDenied = 3,
         ExeTrustLevelUnchecked = 4,
+
+        // Names of the same levels used by the trust checks
+        Trusted = ExeTrustLevelTrusted,
+        NotUntrustedByAutoTrustCheck = ExeTrustLevelCheckedAllowed,
+        Denied = ExeTrustLevelCheckedDenied,
+        UntrustedInIsolateList = ExeTrustLevelCheckedDenied,
+        Untrusted = ExeTrustLevelUnchecked,
+        GrayList = ExeTrustLevelUnchecked,
     }
 
 

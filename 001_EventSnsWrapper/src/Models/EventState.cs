@@ -10,6 +10,11 @@ namespace EventSnsWrapper.Models
         EVENTLOG_AUDIT_SUCCESS = 0x0008,
         EVENTLOG_ERROR_TYPE = 0x0001,
         EVENTLOG_INFORMATION_TYPE = 0x0004,
-        EVENTLOG_WARNING_TYPE = 0x0002
+        EVENTLOG_WARNING_TYPE = 0x0002,
+
+        // Names of the same types used by the event mapper
+        InExecution = EVENTLOG_INFORMATION_TYPE,
+        AccessDenied = EVENTLOG_AUDIT_FAILURE,
+        Completed = EVENTLOG_SUCCESS
     }
 }

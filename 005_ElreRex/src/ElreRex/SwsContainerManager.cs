@@ -112,6 +112,15 @@ namespace ElreRex
                 // Remove generic metadata information
                 var containerMetadataIds = _metadataManager.GetContainerMetadataIds($"C:{GetCacheDirectory()}", Logger, listExceptions);
 
+                // Remove all locked containers
+                foreach (var lockedId in lockedContainerIds)
+                {
+                    if (containerMetadataIds.Remove(lockedId))
+                    {
+                        notDeletedContainersHash.Add(lockedId);
+                    }
+                }
+
                 foreach (var item in containerMetadataIds)
                 {
                     _metadataManager.DeleteGenericMetadataForContainer($"C:{GetCacheDirectory()}", item, Logger, listExceptions);

@@ -1,15 +1,15 @@
 using System.Linq;
 using DalviMex.Interfaces;
-using AltalixCommon.DataContracts;
+using SwsCommon.DataContracts;
 
 namespace DalviMex
 {
     public class SimpleBehaviourEngine : IDalviMex
     {
-        public void AnalyzeNewEvents(BehaviourStateBase behaviourState, AltalixEventOfSession[] newEvents)
+        public void AnalyzeNewEvents(BehaviourStateBase behaviourState, SwsEventOfSession[] newEvents)
         {
-            // Only events whose Id matches SessionId count; none leaves the weight unchanged.
-            behaviourState.CurrentWeight += (ulong)newEvents.Where(e => e.Id == (long)behaviourState.SessionId).Sum(e => (long)e.Weight);
+            // Only events of this session count; none leaves the weight unchanged.
+            behaviourState.CurrentWeight += (ulong)newEvents.Where(e => e.dwSessionId == behaviourState.SessionId).Sum(e => (long)e.Weight);
         }
     }
 }

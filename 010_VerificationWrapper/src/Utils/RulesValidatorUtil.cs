@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.IO;
-using AltalixCommon.Utils;
-using AltalixCommon.Interfaces;
+using SwsCommon.Utils;
+using SwsCommon.Interfaces;
 using VerificationWrapper.Models;
 using VerificationWrapper.Models.Rules;
 using VerificationWrapper.Abstractions;
@@ -49,19 +49,20 @@ namespace VerificationWrapper.Utils
                 return VerificationOrUpdateState.ValidationError;
             }
 
-            var uniqueGroupsCount = rules.Groups.Distinct().Count();
-            var unique = uniqueGroupsCount == rules.Groups.Count;
+            // Groups are unique by name, and the rules of a group by their type and object.
+            var uniqueGroupsCount = rules.Groups.Select(g => g.Name).Distinct().Count();
+            if (uniqueGroupsCount != rules.Groups.Count)
+            {
+                return VerificationOrUpdateState.ValidationError;
+            }
 
-            // The first pass tests the group-level result; each later pass tests the flag set by
-            // the previous group.
             foreach (var group in rules.Groups)
             {
-                if (!unique)
+                var uniqueRulesCount = group.Rules.Select(r => new { r.RuleTypeId, r.ObjectName }).Distinct().Count();
+                if (uniqueRulesCount != group.Rules.Count)
                 {
                     return VerificationOrUpdateState.ValidationError;
                 }
-                var uniqueRulesCount = group.Rules.Distinct().Count();
-                unique = uniqueRulesCount == group.Rules.Count;
             }
 
             return VerificationOrUpdateState.Valid;

@@ -109,8 +109,7 @@ namespace StateNotifierForSns
         public static UInt32 GetSandboxComponentState()
         {
             var resultSwsService = GetServiceStatus("SwsService");
-            // This queries SwsService again, so the second condition repeats the first.
-            var resultSwsDriver = GetServiceStatus("SwsService");
+            var resultSwsDriver = GetServiceStatus("SwsExchangeBuffer");
             var resultSwsRegistryMon = GetServiceStatus("SwsRegistryMonitor");
             var resultSwsFileMon = GetServiceStatus("SwsFileMonitor");
             var resultSwsNetMon = GetServiceStatus("SwsNetworkMonitor");

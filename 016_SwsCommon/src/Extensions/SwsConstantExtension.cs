@@ -22,17 +22,17 @@ namespace SwsCommon.Extensions
         {
             // The no-logging flag is masked off first, so an action keeps its name whether or not
             // logging is suppressed. An unknown value gives an empty string.
-            switch (type & ~SwsConstantsCLI.SwsConstants.SWS_ACTION_FLAG_NOLOGGING)
+            switch (type & ~SwsConstantsCLI.SwsConstants.C_SWS_ACTION_FLAG_MONITOR)
             {
-                case SwsConstantsCLI.SwsConstants.SWS_ACTION_ALLOW:
+                case SwsConstantsCLI.SwsConstants.C_SWS_ACTION_ALLOW:
                     return Resources.C_SWS_ACTION_ALLOW;
-                case SwsConstantsCLI.SwsConstants.SWS_ACTION_VIRTUALIZE:
+                case SwsConstantsCLI.SwsConstants.C_SWS_ACTION_VIRTUALIZE:
                    return Resources.C_SWS_ACTION_VIRTUALIZE;
-                case SwsConstantsCLI.SwsConstants.SWS_ACTION_DENY:
+                case SwsConstantsCLI.SwsConstants.C_SWS_ACTION_DENY:
                    return Resources.C_SWS_ACTION_DENY;
-                case SwsConstantsCLI.SwsConstants.SWS_ACTION_TERMINATE:
+                case SwsConstantsCLI.SwsConstants.C_SWS_ACTION_TERMINATE:
                    return Resources.C_SWS_ACTION_TERMINATE;
-                case SwsConstantsCLI.SwsConstants.SWS_ACTION_NOTIFY:
+                case SwsConstantsCLI.SwsConstants.C_SWS_ACTION_NOTIFY:
                    return Resources.C_SWS_ACTION_NOTIFY;
                 default:
                     return string.Empty;

@@ -15,6 +15,10 @@ namespace SwsCommon.Interfaces
 
         //License is currently active
         [EnumMember]
-        Active
+        Active,
+
+        // Names of the same states used by the licence managers
+        Confirmed = Active,
+        Rejected = Inactive
     }
 }

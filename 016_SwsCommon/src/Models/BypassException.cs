@@ -43,7 +43,24 @@ namespace SwsCommon.Models
         /// <summary>
         /// The last key, numbered 30.
         /// </summary>
-        DefaultString
+        DefaultString,
+
+        // Names under which callers read and write the keys above
+        Path = AppPath,
+        ExecutablePath = AppPath,
+        ApplicationPath = ProcessPath,
+        Hash = HashKey,
+        ProgramHash = HashKey,
+        PID = ProcessId,
+        ObjectPath = ObjectName,
+        RuleType = Rule,
+        CurrentWeight = BehaviourState,
+        NewBlacklistContent = PolicyName,
+        NewWhitelistContent = PolicyOldValue,
+        NewGraylistContent = PolicyNewValue,
+        SWS_PARAM_NAME_RULE = Rule,
+        SWS_PARAM_NAME_OLD_RULE_ACTIONS = PolicyOldValue,
+        SWS_PARAM_NAME_NEW_RULE_ACTIONS = PolicyNewValue
     }
 
     /// <summary>
@@ -55,7 +72,8 @@ namespace SwsCommon.Models
         /// Sent when a session is ended because of its weight; MaxWeight is the matching parameter
         /// key.
         /// </summary>
-        SessionTerminatedByWeight
+        SessionTerminatedByWeight,
+        MessageBlocked = SessionTerminatedByWeight
     }
 
     /// <summary>
@@ -143,6 +161,13 @@ namespace SwsCommon.Models
         Starting,
         Running,
         Stopping,
-        Stopped
+        Stopped,
+
+        // Names of the same states used by the session managers
+        Initial = Starting,
+        Started = Running,
+        Working = Running,
+        Terminating = Stopping,
+        Terminated = Stopped
     }
 }

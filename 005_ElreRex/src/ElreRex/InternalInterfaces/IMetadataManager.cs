@@ -1,5 +1,5 @@
 using Microsoft.Extensions.Logging;
-using AltalixCommon.DataContracts;
+using SwsCommon.DataContracts;
 using System;
 using System.Collections.Generic;
 
@@ -28,14 +28,14 @@ namespace ElreRex.InternalInterfaces
         /// Stores the session data for one container under the cache directory.
         /// </summary>
         void SaveMetadataForContainer(string CacheDirectory, uint ContainerId,
-            AltalixSession session,
+            SwsSession session,
             ILogger Logger, List<Exception> listExceptions = null);
 
         /// <summary>
         /// Reads back the session stored by SaveMetadataForContainer for the same directory and
         /// container id.
         /// </summary>
-        AltalixSession ReadMetadataForContainer(string CacheDirectory, uint ContainerId,
+        SwsSession ReadMetadataForContainer(string CacheDirectory, uint ContainerId,
             ILogger Logger, List<Exception> listExceptions = null);
 
         List<uint> GetContainerMetadataIds(string cacheDirectory, ILogger logger, List<Exception> listExceptions = null);

@@ -1,4 +1,4 @@
-using AltalixCommon.DataContracts;
+using SwsCommon.DataContracts;
 
 namespace DalviMex.Interfaces
 {
@@ -8,6 +8,6 @@ namespace DalviMex.Interfaces
         /// Implementations update behaviourState in place; newEvents may include other sessions'
         /// events.
         /// </summary>
-        void AnalyzeNewEvents(BehaviourStateBase behaviourState, AltalixEventOfSession[] newEvents);
+        void AnalyzeNewEvents(BehaviourStateBase behaviourState, SwsEventOfSession[] newEvents);
     }
 }

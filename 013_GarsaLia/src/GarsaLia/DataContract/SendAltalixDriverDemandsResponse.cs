@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using AltalixCommon.DataContracts;
+using SwsCommon.DataContracts;
 
 namespace GarsaLia.DataContract
 {
