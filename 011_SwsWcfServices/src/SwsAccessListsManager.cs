@@ -10,8 +10,6 @@ using SwsCommon.Interfaces;
 using SwsWcfServices.DataContracts;
 using SwsWcfServices.DBModels;
 using SwsWcfServices.InternalInterfaces;
-using SwsWcfServices.WcfClientsComponent;
-using MainStatistics = SwsWcfServices.MainInterfaces.MainStatistics;
 
 namespace SwsWcfServices
 {

@@ -62,7 +62,8 @@ namespace SwsWcfServices
             DbEvent dbEvent = new()
             {
                     MessageParameters = messageParameters,
-                    EventType = (int) eventType
+                    EventType = (int) eventType,
+                    DateTimeUTC = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()
             };
 
             _dbLogs.AddDbEvent(dbEvent);

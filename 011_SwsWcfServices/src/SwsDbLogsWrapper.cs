@@ -352,7 +352,7 @@ namespace SwsWcfServices
                     // totalCount counts only those.
                     if (_isUseSns) // Must be a SWS output
                     {
-                        dbEvents = dbEvents.Where(x => x.EventType == (int) SwsEventType.SWS_SPEC_LIMIT_EVENT);
+                        dbEvents = dbEvents.Where(x => x.EventType == (int) SwsCommon.SwsEventTypes.SWS_SPEC_LIMIT_EVENT);
                     }
 
                     totalCount = dbEvents.Count();

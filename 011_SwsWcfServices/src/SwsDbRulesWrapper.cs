@@ -153,7 +153,7 @@ namespace SwsWcfServices
                             .ToDataContract();
                     if (newRuleDataContract != null)
                     {
-                        var objectName = newRuleDataContract.dwRuleTypeId == (uint)SwsObjectCategories.SWS_CATEGORY_NETWORK
+                        var objectName = newRuleDataContract.dwRuleTypeId == (uint)RuleType.Network
                             ? newRuleDataContract.wszObjectName.ConvertObjectNameForNetworkRule()
                             : newRuleDataContract.wszObjectName;
                         // Wraps the name in brackets so it can be appended straight after the

@@ -42,6 +42,7 @@ namespace SwsCommon
         DenyAccessToFile,
         StopApplicationRunUnderRule, // 35
         SWS_NM_WEB_RULE_CHANGED,
+        SWS_SPEC_LIMIT_EVENT,
 
         SBORKA_AUTOANALYZE_REQUEST_RESULT_WAS_TRUSTED = 2101,
         SBORKA_AUTOANALYZE_REQUEST_STOPED_WITH_INNER_ERROR = 2102,

@@ -4,6 +4,7 @@ using System.Linq;
 using ElreRex;
 using Microsoft.Extensions.Logging.Abstractions;
 using SwsConstantsCLI;
+using SwsTests;
 using Xunit;
 
 namespace Libraries.Tests

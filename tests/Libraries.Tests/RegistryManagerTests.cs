@@ -1,6 +1,7 @@
 using SwsCommon.Interfaces;
 using SwsCommon.Utils;
 using SwsConstantsCLI;
+using SwsTests;
 using Xunit;
 
 namespace Libraries.Tests

@@ -3,6 +3,7 @@ using SwsCommon.Utils;
 using SwsConstantsCLI;
 using VerificationWrapper.Models;
 using VerificationWrapper.Utils;
+using SwsTests;
 using Xunit;
 
 namespace Libraries.Tests

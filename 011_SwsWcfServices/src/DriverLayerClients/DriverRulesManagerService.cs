@@ -1,11 +1,8 @@
 using System;
-using SwsResources;
 using Microsoft.Win32.SafeHandles;
 using SwsCommon.DataContracts;
 using SwsCommon.Models;
 using SwsCommon;
-using SwsCommon.Converters;
-using SwsCommon.SwsNativeException;
 using SwsWcfServices.Converters;
 using SwsWcfServices.InternalInterfaces;
 using SwsWcfServices.DataContracts;

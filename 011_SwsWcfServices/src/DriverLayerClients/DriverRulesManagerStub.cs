@@ -1,5 +1,4 @@
 using SwsCommon;
-using SwsResources;
 using SwsCommon.DataContracts;
 using SwsWcfServices.DataContracts;
 

@@ -15,7 +15,6 @@ using SwsCommon.DataContracts;
 using SwsCommon.Interfaces;
 using SwsCommon.Models;
 using ElreRex.InternalInterfaces;
-using SwsWcfServices.Configs;
 using SwsWcfServices.DataContracts;
 using SwsWcfServices.DBModels;
 using SwsWcfServices.InternalInterfaces;
@@ -374,6 +373,7 @@ namespace SwsWcfServices.DriverLayerClients
 				swsSession.ExtendedProperties.CustomRules[i].dwSessionId = returnedSessionId;
 			}
 			swsSession.Id = returnedSessionId;
+			swsSession.BehaviourState.SessionId = returnedSessionId;
 
 			return swsSession;
 		}

@@ -3,7 +3,6 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Win32.SafeHandles;
 using Newtonsoft.Json;
 using SwsCommon;
-using SwsCommon.Constants;
 using SwsCommon.DataContracts;
 using SwsCommon.Extensions;
 using SwsCommon.Models;
@@ -115,7 +114,7 @@ namespace SwsWcfServices.DriverLayerClients
                 }
 
                 int tidSwsSessionProxy;
-                (pidSwsSessionProxy, tidSwsSessionProxy) = SwsNative.CreateProcessInSession("SwsSessionProxy.exe", cmdParameters, logonSessionId: (int)logonSessionId, isElevated: elevated, creationFlags: 0x08000404u);
+                (pidSwsSessionProxy, tidSwsSessionProxy) = SwsNative.CreateProcessInSession("SwsSessionProxy.exe", cmdParameters, sessionId: (int)logonSessionId, elevated: elevated, flags: 0x08000404u);
                 hSessionProxyProcess = SwsNative.OpenProcess((uint)pidSwsSessionProxy, nameof(RunExecutableInNewSessionDriverLayer));
                 hSessionProxyThread = SwsNative.OpenThread((uint)tidSwsSessionProxy, nameof(RunExecutableInNewSessionDriverLayer));
 
@@ -233,7 +232,7 @@ namespace SwsWcfServices.DriverLayerClients
                 };
                 var dbSwsEvent = Mappers.WcfToDbModelMapper.Map<DBModels.DbEvent>(swsEvent);
                 _swsDbLogs.AddDbEvent(dbSwsEvent);
-                _swsDbLogs.SetDbSessionAsStopped((long)preparedSwsSession.Id, preparedSwsSession.DateTimeEndUTC.Value.ToUnixTimeMilliseconds());
+                _swsDbLogs.SetDbSessionAsStopped((long)preparedSwsSession.Id, dateTimeEnd.ToUnixTimeMilliseconds());
                 throw;
             }
             finally
@@ -317,7 +316,7 @@ namespace SwsWcfServices.DriverLayerClients
                 }
 
                 int tidSessionProxy;
-                (pidSessionProxy, tidSessionProxy) = SwsNative.CreateProcessInSession("SwsSessionProxy.exe", cmdParameters, logonSessionId: runExecutableInExistingSessionRequest.LogonSessionId, isElevated: false, creationFlags: 4u);
+                (pidSessionProxy, tidSessionProxy) = SwsNative.CreateProcessInSession("SwsSessionProxy.exe", cmdParameters, sessionId: runExecutableInExistingSessionRequest.LogonSessionId, elevated: false, flags: 4u);
                 hSessionProxyProcess = SwsNative.OpenProcess((uint)pidSessionProxy, nameof(RunExecutableInExistingSessionDriverLayer));
                 hSessionProxyThread = SwsNative.OpenThread((uint)tidSessionProxy, nameof(RunExecutableInExistingSessionDriverLayer));
 

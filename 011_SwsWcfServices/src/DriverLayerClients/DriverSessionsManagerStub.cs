@@ -1,12 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Threading.Tasks;
 using System.ServiceModel;
 using AutoMapper;
-using EventSnsWrapper.ServiceClient;
-using EventSnsWrapper.ServiceClient.Models;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
-using StateNotifierForSns.ServiceClient.Models.WcfService;
 using DalviMex.Interfaces;
 using SwsCommon;
 using SwsCommon.DataContracts;
@@ -14,8 +12,6 @@ using SwsCommon.Extensions;
 using SwsCommon.Interfaces;
 using SwsCommon.Models;
 using ElreRex.InternalInterfaces;
-using SwsResources;
-using SwsConstants;
 using SwsWcfServices.Converters;
 using SwsWcfServices.DataContracts;
 using SwsWcfServices.InternalInterfaces;
@@ -28,6 +24,11 @@ namespace SwsWcfServices.DriverLayerClients
     /// </summary>
     public class DriverSessionsManagerStub : DriverSessionManagerBase
     {
+        /// <summary>
+        /// End event of each running session; terminating a session sets it, as the driver would.
+        /// </summary>
+        private readonly ConcurrentDictionary<uint, nint> _sessionEndEvents = new ConcurrentDictionary<uint, nint>();
+
         public DriverSessionsManagerStub(IContainerManager cacheManager, ISwsDbLogs swsDbLogs,
                                          IDalviMex dalviMex,
                                          ISwsAccessListsManager swsAccessListsManager,
@@ -44,6 +45,8 @@ namespace SwsWcfServices.DriverLayerClients
             // Auto-reset, initially unsignalled event handed to the wait task below; the task
             // watches it to detect the end of the session.
             nint hEvent = SwsNative.CreateEvent(false, false, null);
+            _sessionEndEvents[preparedSwsSession.Id] = hEvent;
+            preparedSwsSession.LogonId = logonSessionId;
             var result = new RunExecutableInNewSessionResponse()
             {
                 SessionId = preparedSwsSession.Id,
@@ -133,10 +136,15 @@ namespace SwsWcfServices.DriverLayerClients
             };
         }
         /// <summary>
-        /// Nothing is terminated; the response only echoes the id.
+        /// No process is terminated; setting the end event ends the session's wait task.
         /// </summary>
         protected override TerminateSessionResponse TerminateSessionDriverLayer(uint sessionId)
         {
+            if (_sessionEndEvents.TryRemove(sessionId, out var hEvent))
+            {
+                SwsNative.SetEvent(hEvent);
+            }
+
             return new TerminateSessionResponse
             {
                 SessionId = sessionId

@@ -6,7 +6,7 @@ using Xunit;
 // The tests share Mono's emulated registry and the current directory, so they run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-namespace Libraries.Tests
+namespace SwsTests
 {
     /// <summary>
     /// Points Mono's emulated HKLM at a fresh temporary folder (MONO_REGISTRY_PATH is read on the
