@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using SwsCommon;
 using SwsCommon.Interfaces;
+using SwsTests;
 using Xunit;
 
 namespace SwsWcfServices.Tests

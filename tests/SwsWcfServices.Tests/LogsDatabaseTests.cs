@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using SwsCommon;
 using SwsWcfServices.DBModels;
+using SwsTests;
 using Xunit;
 
 namespace SwsWcfServices.Tests

@@ -1,6 +1,7 @@
 using System.Linq;
 using SwsCommon;
 using SwsWcfServices.DBModels;
+using SwsTests;
 using Xunit;
 
 namespace SwsWcfServices.Tests

@@ -202,6 +202,9 @@ namespace SwsService
                 }
             }
 
+            // A second OpenAll, after CloseAll, finds the container already built.
+            logger ??= _serviceProviderDi.GetRequiredService<ILoggerFactory>().CreateLogger(typeof(WcfAllServicesHoster));
+
             #region Создание сервисов
 
             // A privilege failure is only logged; the hosts are still opened.

@@ -641,6 +641,15 @@ namespace SwsWcfServices.DriverLayerClients
 			return response;
 		}
 
+		public uint[] GetBusyContainerIds()
+		{
+			lock (SwsSessionsDriverLayerCollectionLocker)
+			{
+				return SwsSessionsDriverLayerCollection.Values.Select(x => x.SwsSession).Where(s => s.State != SwsSessionsStates.Stopped)
+					.Select(s => s.ContainerID ?? s.Id).Distinct().ToArray();
+			}
+		}
+
 		protected bool IsActiveSoftMode => _registryManager.GetAnalyzeSoftModeState();
 
 		public void Dispose()

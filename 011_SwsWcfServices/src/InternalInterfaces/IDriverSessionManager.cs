@@ -27,6 +27,11 @@ namespace SwsWcfServices.InternalInterfaces
         GetActiveSessionsListResponse GetActiveSessionsList(GetActiveSessionsListRequest getActiveSessionsListRequest);
 
         /// <summary>
+        /// Containers that sessions of any logon still run in.
+        /// </summary>
+        uint[] GetBusyContainerIds();
+
+        /// <summary>
         /// Handles newly read driver events for the sessions they belong to.
         /// </summary>
         void ProcessNewEventsInSessions(SwsEventOfSession[] newSwsEvents, ILogger loggerforWriteWarnings);

@@ -4,7 +4,7 @@ using System.IO;
 using System.Runtime.InteropServices;
 using Xunit;
 
-namespace SwsWcfServices.Tests
+namespace SwsTests
 {
     /// <summary>
     /// A fresh database file, created from the script that ships with the service, in the folder
