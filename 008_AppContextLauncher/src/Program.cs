@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AltalixCommon;
-using AltalixWcfClients;
-using AltalixWcfClients.AltalixAnalyzeServiceReference;
+using SwsCommon;
+using SwsWcfClients;
+using SwsWcfClients.SwsAnalyzeServiceReference;
 
 namespace AppContextLauncher
 {
@@ -26,7 +26,7 @@ namespace AppContextLauncher
                 return;
             }
             var logonSessionId = UserSessionManagement.LogonSessionId;
-            var analyzeClient = new AltalixWcfAnalyzeClient();
+            var analyzeClient = new SwsWcfAnalyzeClient();
             foreach(var filePath in files)
             {
                 analyzeClient.OpenFileForAnalyze(new OpenFileForAnalyzeRequest { FilePath = filePath, LogonSessionId = (uint)logonSessionId });

@@ -32,3 +32,4 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyVersion("8.8.0.0")]
 [assembly: AssemblyFileVersion("8.8.0.0")]
 [assembly: InternalsVisibleTo("SwsService.Tests")]
+[assembly: InternalsVisibleTo("SwsWcfClients.Tests")]

@@ -8,6 +8,7 @@ using GarsaLia;
 using GarsaLia.DataContract;
 using SwsWcfServices.Contracts;
 using SwsWcfServices.DataContracts;
+using SwsTests;
 using Xunit;
 
 namespace SwsService.Tests

@@ -1,6 +1,7 @@
 using SwsCommon.Interfaces;
 using SwsWcfServices.Contracts;
 using SwsWcfServices.DataContracts;
+using SwsTests;
 using Xunit;
 
 namespace SwsService.Tests

@@ -6,10 +6,10 @@ using System.ServiceModel;
 using System.ServiceModel.Configuration;
 using System.Threading.Tasks;
 using SwsCommon.Utils;
-using SwsTests;
+using SwsService;
 using Xunit;
 
-namespace SwsService.Tests
+namespace SwsTests
 {
     /// <summary>
     /// The service as the program wires it (the hoster's container and WCF hosts, stub driver),
