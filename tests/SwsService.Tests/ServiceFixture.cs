@@ -15,13 +15,21 @@ namespace SwsService.Tests
     /// The service as the program wires it (the hoster's container and WCF hosts, stub driver),
     /// started behind the licence gate, and clients on its configured endpoints.
     /// </summary>
-    public sealed class ServiceFixture : IDisposable
+    public class ServiceFixture : IDisposable
     {
         internal WcfAllServicesHoster Hoster { get; }
 
-        public ServiceFixture()
+        public ServiceFixture() : this(() => { })
+        {
+        }
+
+        /// <summary>
+        /// The settings are made in the fresh registry before the hosts open.
+        /// </summary>
+        protected ServiceFixture(Action settings)
         {
             TestRegistry.Reset();
+            settings();
             Hoster = new WcfAllServicesHoster(true, new RegistryManager());
             // Opened off xunit's synchronization context, which the hosts would otherwise take for
             // their calls while the test thread waits for the answer.

@@ -2,6 +2,7 @@ using EventSnsWrapper.Abstractions;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using SnsLicenseManager;
+using StateNotifierForSns.Abstractions;
 using SwsCommon;
 using SwsCommon.Extensions;
 using SwsCommon.Interfaces;
@@ -117,6 +118,9 @@ namespace SwsService
                     logger.LogWarning(ex, "WCF-Service is disposed with exception");
                 }
             });
+            // The SNS state notifier that OpenAll started stops with the hosts.
+            (_serviceProviderDi.GetService(typeof(IStateNotifierForSns)) as IStateNotifierForSns)?.Dispose();
+
             // The list is emptied even after failures, so a second CloseAll finds no hosts, logs
             // nothing and returns 0.
             _hostsForWcfServices.Clear();
@@ -188,6 +192,11 @@ namespace SwsService
 
                 // Создание встроенного провайдера сервисов
                 _serviceProviderDi = _servicesDi.BuildServiceProvider();
+
+                // In SNS mode the state notifier starts here (it is registered only then) and
+                // announces the sandbox state to SNS until CloseAll stops it; a later OpenAll does
+                // not start it again
+                _serviceProviderDi.GetService(typeof(IStateNotifierForSns));
 
                 // Установка текущего языка для потока с реализацией сервиса
                 try
