@@ -30,19 +30,21 @@ namespace SwsCommon
         AddedToBlackListAutomatic,
         AddedToBlackListManual,
         AddedToWhiteListManual,
-        AddingToBlackListRequest, // 25
-        AddingToBlackListRequestCore,
-        AddingToWhiteListRequest,
-        ApplyPoliceChanges,
-        SwsPathEvt,
+        SwsPathEvt = 29,
         SwsPathEvtWithBlockInternet, // 30
         RunInBlackList,
         RunByDefault,
-        RunApplication,
-        DenyAccessToFile,
+        DenyAccessToFile = 34,
         StopApplicationRunUnderRule, // 35
         SWS_NM_WEB_RULE_CHANGED,
         SWS_SPEC_LIMIT_EVENT,
+
+        // Names under which the SNS mapper reads the events above
+        AddingToWhiteListRequest = AddedToWhiteListManual,
+        AddingToBlackListRequestCore = AddedToBlackListManual,
+        AddingToBlackListRequest = AddedToBlackListAutomatic,
+        RunApplication = EvSessionStopped,
+        ApplyPoliceChanges = SWS_NM_WEB_RULE_CHANGED,
 
         SBORKA_AUTOANALYZE_REQUEST_RESULT_WAS_TRUSTED = 2101,
         SBORKA_AUTOANALYZE_REQUEST_STOPED_WITH_INNER_ERROR = 2102,

@@ -1232,18 +1232,6 @@ namespace SwsWcfClients.SwsLogsServiceReference {
         AddedToWhiteListManual = 24,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        AddingToBlackListRequest = 25,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        AddingToBlackListRequestCore = 26,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        AddingToWhiteListRequest = 27,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
-        ApplyPoliceChanges = 28,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
         SwsPathEvt = 29,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -1256,9 +1244,6 @@ namespace SwsWcfClients.SwsLogsServiceReference {
         RunByDefault = 32,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
-        RunApplication = 33,
-        
-        [System.Runtime.Serialization.EnumMemberAttribute()]
         DenyAccessToFile = 34,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
@@ -1269,6 +1254,21 @@ namespace SwsWcfClients.SwsLogsServiceReference {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         SWS_SPEC_LIMIT_EVENT = 37,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AddingToWhiteListRequest = 24,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AddingToBlackListRequestCore = 23,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AddingToBlackListRequest = 22,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RunApplication = 4,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ApplyPoliceChanges = 36,
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         SBORKA_AUTOANALYZE_REQUEST_RESULT_WAS_TRUSTED = 2101,

@@ -58,7 +58,7 @@ namespace SwsCommon.Models
         NewBlacklistContent = PolicyName,
         NewWhitelistContent = PolicyOldValue,
         NewGraylistContent = PolicyNewValue,
-        SWS_PARAM_NAME_RULE = Rule,
+        SWS_PARAM_NAME_RULE = PolicyName,
         SWS_PARAM_NAME_OLD_RULE_ACTIONS = PolicyOldValue,
         SWS_PARAM_NAME_NEW_RULE_ACTIONS = PolicyNewValue
     }
