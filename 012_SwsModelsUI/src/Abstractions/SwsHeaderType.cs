@@ -11,6 +11,11 @@ namespace SwsModelsUI.Abstractions
         Journals,
         AccessLists,
         Settings,
-        About
+        About,
+
+        // Names of the same sections used by their pages and the tray menu
+        Logs = Journals,
+        TextBox = Rules,
+        MenuItemHeader = Containers
     }
 }

@@ -12,6 +12,14 @@ namespace SwsModelsUI.Models
         /// <summary>
         /// Контейнер занят
         /// </summary>
-        Busy
+        Busy,
+        /// <summary>
+        /// Контейнер уже удалён
+        /// </summary>
+        AlreadyDeleted,
+
+        // Names of the same states used by the containers list
+        StartedUserOwned = Busy,
+        Stopped = Availiable
     }
 }

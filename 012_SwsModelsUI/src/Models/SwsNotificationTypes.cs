@@ -8,6 +8,12 @@ namespace SwsModelsUI.Models
         Error,
         Warning,
         Success,
-        Information
+        Information,
+
+        // Names of the same types used by the view models
+        ErrorNotify = Error,
+        Attention = Warning,
+        Succeed = Success,
+        InformationNotify = Information
     }
 }

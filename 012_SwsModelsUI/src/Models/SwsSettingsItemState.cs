@@ -30,6 +30,10 @@ namespace SwsModelsUI.Models
         /// <summary>
         /// "Отослана команда остановки"
         /// </summary>
-        CommandStopSended
+        CommandStopSended,
+
+        // Names of the same states used by the tray icon
+        Active = Started,
+        Inactive = Stopped
     }
 }
