@@ -17,7 +17,7 @@ namespace SwsRulesUI.Tools
     {
         private static readonly ISwsRuleEditorConfigLoader _swsRuleEditorConfigLoader = new SwsRuleEditorConfigWorker();
 
-        public static SwsRule ToDataContract(SwsRuleSettings swsRuleSettings)
+        public static SwsRule ToDataContract(this SwsRuleSettings swsRuleSettings)
         {
             if (swsRuleSettings == null)
             {

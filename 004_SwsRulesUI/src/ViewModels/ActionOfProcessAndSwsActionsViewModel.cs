@@ -311,36 +311,52 @@ namespace SwsRulesUI.ViewModels
         {
             if (IsEnableList)
             {
-                if (ReqPositionInSwsActionBuffer != null)
-                {
-                    var reqAction = SwsActionSettingsListForReqPosition?.FirstOrDefault(a =>
-                        a.SwsActionConstantName == SwsActionConstantNames.C_SWS_ACTION_VIRTUALIZE);
-                    if (reqAction != null)
-                    {
-                        // Goes through the setter, so it only takes effect in edit mode.
-                        SelectedSwsActionSettingsForReqPosition = SwsActionSettingsListForReqPosition?.FirstOrDefault(x => x.SwsActionConstantName == reqAction.SwsActionConstantName);
-                    }
-                }
-                if (UsePositionInSwsActionBuffer != null)
-                {
-                    var useAction = SwsActionSettingsListForUsePosition?.FirstOrDefault(a => a.SwsActionConstantName == SwsActionConstantNames.C_SWS_ACTION_VIRTUALIZE);
-                    if (useAction != null)
-                    {
-                        SelectedSwsActionSettingsForUsePosition = SwsActionSettingsListForUsePosition?.FirstOrDefault(x => x.SwsActionConstantName == useAction.SwsActionConstantName);
-                        // Set before SwitchVirtualizeMode(false), which assigns the same value
-                        // again.
-                        SwsActionsForUiUse = SwsActionSettingsListForUsePosition;
-                    }
-                }
-                SwitchVirtualizeMode(false);
+                SetAllActionsToVirtualize();
             }
             else
             {
-                // The first entry of the full list is taken as the default action.
-                SelectedSwsActionSettingsForReqPosition = SwsActionSettingsListForReqPosition?.FirstOrDefault();
-                SelectedSwsActionSettingsForUsePosition = SwsActionSettingsListForUsePosition?.FirstOrDefault();
-                SwitchVirtualizeMode(true);
+                SetAllActionsToDefault();
             }
+        }
+
+        /// <summary>
+        /// Both positions move to virtualize and the list is locked.
+        /// </summary>
+        public void SetAllActionsToVirtualize()
+        {
+            if (ReqPositionInSwsActionBuffer != null)
+            {
+                var reqAction = SwsActionSettingsListForReqPosition?.FirstOrDefault(a =>
+                    a.SwsActionConstantName == SwsActionConstantNames.C_SWS_ACTION_VIRTUALIZE);
+                if (reqAction != null)
+                {
+                    // Goes through the setter, so it only takes effect in edit mode.
+                    SelectedSwsActionSettingsForReqPosition = SwsActionSettingsListForReqPosition?.FirstOrDefault(x => x.SwsActionConstantName == reqAction.SwsActionConstantName);
+                }
+            }
+            if (UsePositionInSwsActionBuffer != null)
+            {
+                var useAction = SwsActionSettingsListForUsePosition?.FirstOrDefault(a => a.SwsActionConstantName == SwsActionConstantNames.C_SWS_ACTION_VIRTUALIZE);
+                if (useAction != null)
+                {
+                    SelectedSwsActionSettingsForUsePosition = SwsActionSettingsListForUsePosition?.FirstOrDefault(x => x.SwsActionConstantName == useAction.SwsActionConstantName);
+                    // Set before SwitchVirtualizeMode(false), which assigns the same value
+                    // again.
+                    SwsActionsForUiUse = SwsActionSettingsListForUsePosition;
+                }
+            }
+            SwitchVirtualizeMode(false);
+        }
+
+        /// <summary>
+        /// Both positions go back to the first entry and the list is unlocked.
+        /// </summary>
+        public void SetAllActionsToDefault()
+        {
+            // The first entry of the full list is taken as the default action.
+            SelectedSwsActionSettingsForReqPosition = SwsActionSettingsListForReqPosition?.FirstOrDefault();
+            SelectedSwsActionSettingsForUsePosition = SwsActionSettingsListForUsePosition?.FirstOrDefault();
+            SwitchVirtualizeMode(true);
         }
 
         /// <summary>

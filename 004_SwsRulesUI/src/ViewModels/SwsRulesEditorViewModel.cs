@@ -132,8 +132,12 @@ namespace SwsRulesUI.ViewModels
                 _isExpandedSwsRules = IsExpandCollapseOperationsEnabled == false || 
                                       value;
                 OnPropertyChanged(nameof(IsExpandedSwsRules));
+                OnPropertyChanged(nameof(TextForButtonExpandOrCollapseSwsRules));
             }
         }
+
+        public string TextForButtonExpandOrCollapseSwsRules =>
+            IsExpandedSwsRules ? Resources.SwsRuleEditorHideRulesText : Resources.SwsRuleEditorShowRulesText;
 
         public SwsSelectedRuleEditorViewModel SwsSelectedRuleEditorVm { get; }
 
@@ -188,7 +192,7 @@ namespace SwsRulesUI.ViewModels
                 _swsNotifier.ShowNotify(new SwsSystemNotificationModel()
                 {
                     NotificationType = SwsNotificationTypes.ErrorNotify,
-                    NotificationMessage = Resources.SwsRuleConfigurationError
+                    NotificationMessage = string.Format(Resources.SwsRuleConfigurationError, ex.Message)
                 });
             }
             
@@ -218,6 +222,17 @@ namespace SwsRulesUI.ViewModels
                 SelectedSwsRuleInEditorVm is not null, 
             (p) => 
                 OnRemoveSwsRuleMethod());
+
+            ExpandOrCollapseSwsRulesCommand = new RelayCommand(obj =>
+                IsExpandCollapseOperationsEnabled,
+            (p) =>
+                OnExpandOrCollapseSwsRulesMethod());
+
+            CollapseSwsRulesCommand = new RelayCommand(obj =>
+                IsExpandCollapseOperationsEnabled &&
+                IsExpandedSwsRules,
+            (p) =>
+                OnCollapseSwsRulesMethod());
             
             SwsSelectedRuleEditorVm = new SwsSelectedRuleEditorViewModel(
                 (result) => OnClosedSwsSelectedRuleEditorViewModel(result), 
@@ -576,12 +591,11 @@ namespace SwsRulesUI.ViewModels
                 var swsRuleCategoriesSetting = _swsSwsRuleEditorConfig?.SwsRuleCategoriesSettingsList?.FirstOrDefault(x =>
                     x.SwsRuleCategory == swsRuleTypeSetting?.SwsRuleCategory);
 
-                // This returns instead of skipping the rule, so the first rule with an unknown
-                // type or category stops the load. The rules before it stay loaded and the ones
-                // after it are dropped.
+                // A rule with an unknown type or category is skipped; the rules after it still
+                // load.
                 if (swsRuleTypeSetting is null ||
                     swsRuleCategoriesSetting is null)
-                    return;
+                    continue;
 
                 SwsRuleInEditorViewModel swsRuleViewModel = new SwsRuleInEditorViewModel(oneSwsRuleSettings, swsRuleTypeSetting,
                     swsRuleCategoriesSetting, _swsSwsRuleEditorConfig?.SwsActionSettingsList);

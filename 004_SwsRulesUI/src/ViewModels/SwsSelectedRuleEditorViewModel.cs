@@ -383,8 +383,8 @@ namespace SwsRulesUI.ViewModels
         /// exist, or nothing else is loaded.
         /// </summary>
         public void UpdateViewModelForNewAction(ModeOfViewModel mode,
-            List<SwsRuleSettings> swsRuleSettingsListForValidate, SwsRuleSettings swsRuleSettingsForUpdateOrDublicate,
-            List<SwsRuleSettings> swsRuleSettingsListForRemove)
+            List<SwsRuleSettings> swsRuleSettingsListForValidate, SwsRuleSettings swsRuleSettingsForUpdateOrDublicate = null,
+            List<SwsRuleSettings> swsRuleSettingsListForRemove = null)
         {
             this.ModeOfVm = mode;
 

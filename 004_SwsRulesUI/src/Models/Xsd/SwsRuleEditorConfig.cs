@@ -398,4 +398,168 @@ namespace SwsRulesUI.Models.Xsd {
                 ? _swsActionUsersDisplayName = Properties.Resources.ResourceManager.GetStringOrName(SwsActionConstantName.ToString())
                 : _swsActionUsersDisplayName;
     }
+
+    /// <summary>
+    /// Member names are the action constant names of SwsConstants. The order matters: a row
+    /// offers the actions in this order and starts on the first one its table allows, so ALLOW
+    /// comes first, as it does in every table of the editor config.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.3081.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/SwsRulesAndSwsRuleEditorSchema.xsd")]
+    public enum SwsActionConstantNames {
+        
+        /// <remarks/>
+        C_SWS_ACTION_ALLOW,
+        
+        /// <remarks/>
+        C_SWS_ACTION_DENY,
+        
+        /// <remarks/>
+        C_SWS_ACTION_VIRTUALIZE,
+        
+        /// <remarks/>
+        C_SWS_ACTION_TERMINATE,
+        
+        /// <remarks/>
+        C_SWS_ACTION_NOTIFY
+    }
+
+    /// <summary>
+    /// Member names are the buffer position constant names of SwsConstants (C_SWS_ACCESS_*).
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.3081.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/SwsRulesAndSwsRuleEditorSchema.xsd")]
+    public enum PositionsInSwsActionBuffer {
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_FILE_CONTENT_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_FILE_CONTENT_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_FILE_ATTRIBUTES_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_FILE_ATTRIBUTES_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_FILE_EXT_ATTRIBUTES_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_FILE_EXT_ATTRIBUTES_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_FILE_EXECUTE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_REG_SUBKEYS_LIST_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_REG_VALUE_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_REG_VALUE_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_SECURITY_ATTRIBUTES_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_SECURITY_ATTRIBUTES_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_RENAME,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_DELETE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_CREATE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_USE_API_CALL,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_FILE_CONTENT_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_FILE_CONTENT_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_FILE_ATTRIBUTES_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_FILE_ATTRIBUTES_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_FILE_EXT_ATTRIBUTES_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_FILE_EXT_ATTRIBUTES_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_FILE_EXECUTE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_REG_SUBKEYS_LIST_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_REG_VALUE_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_REG_VALUE_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_SECURITY_ATTRIBUTES_READ,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_SECURITY_ATTRIBUTES_WRITE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_RENAME,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_DELETE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_CREATE,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_MAX_ALLOWED,
+        
+        /// <remarks/>
+        C_SWS_ACCESS_REQ_NETWORK_CONNECTION
+    }
+
+    /// <summary>
+    /// Categories of rule types; their display names are resources of the same names.
+    /// </summary>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "4.7.3081.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://tempuri.org/SwsRulesAndSwsRuleEditorSchema.xsd")]
+    public enum SwsRuleCategories {
+        
+        /// <remarks/>
+        SwsRuleCategory_FileSystemAccess,
+        
+        /// <remarks/>
+        SwsRuleCategory_RegistryAccess,
+        
+        /// <remarks/>
+        SwsRuleCategory_NetworkActivity,
+        
+        /// <remarks/>
+        SwsRuleCategory_WinApi_ControlOfServices,
+        
+        /// <remarks/>
+        SwsRuleCategory_WinApi_DNS,
+        
+        /// <remarks/>
+        SwsRuleCategory_WinApi_ICMP,
+        
+        /// <remarks/>
+        SwsRuleCategory_WinApi_ProcessesAndThreads
+    }
 }
