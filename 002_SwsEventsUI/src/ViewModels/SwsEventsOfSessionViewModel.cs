@@ -17,6 +17,7 @@ using SwsModelsUI.Abstractions;
 using SwsModelsUI.Models;
 using SwsWcfClients;
 using SwsWcfClients.SwsLogsServiceReference;
+using SwsEventOfSession = SwsCommon.DataContracts.SwsEventOfSession;
 
 namespace SwsEventsUI.ViewModels
 {
@@ -140,7 +141,11 @@ namespace SwsEventsUI.ViewModels
         public string SessionIDHeader => Resources.SwsEventsOfSessionSessionIDHeader;
         public string TimeHeader => Resources.SwsEventsOfSessionTimeHeader;
 
-        public ImageSource BackToSwsEventsImageSource { get; } =
+        /// <summary>
+        /// Built when the view reads it, so that the view model itself needs no WPF imaging (nor
+        /// the pack scheme, which only a running WPF application registers).
+        /// </summary>
+        public ImageSource BackToSwsEventsImageSource =>
             new BitmapImage(new Uri(EventsUiConstants.BackToImageSource));
 
         /// <summary>
@@ -428,7 +433,7 @@ namespace SwsEventsUI.ViewModels
                 {
                     // Fields are joined with bare commas and no quoting, so a comma in a process
                     // or object name shifts the later columns of that row.
-                    var line = $"{swsEventOfSession.Id},{_filterSessionId ?? 0},{swsEventOfSession.qwPID}," +
+                    var line = $"{swsEventOfSession.Id},{swsEventOfSession.dwSessionId},{swsEventOfSession.qwPID}," +
                                $"{swsEventOfSession.dwRuleTypeId}," +
                                $"{swsEventOfSession.qwAccess},{swsEventOfSession.bAction},{swsEventOfSession.qwStatus}," +
                                $"{swsEventOfSession.wszProcessName},{swsEventOfSession.wszObjectName},{swsEventOfSession.qwSysTime}";
