@@ -33,3 +33,4 @@ using System.Runtime.InteropServices;
 [assembly: AssemblyFileVersion("8.8.0.0")]
 [assembly: InternalsVisibleTo("SwsService.Tests")]
 [assembly: InternalsVisibleTo("SwsWcfClients.Tests")]
+[assembly: InternalsVisibleTo("SwsUI.Tests")]
