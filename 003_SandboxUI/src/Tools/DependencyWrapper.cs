@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using Autofac;
 using SwsCommonUI.Abstractions;
 using SwsCommonUI.ViewModels;
+using IContainer = Autofac.IContainer;
 
 namespace SandboxUI.Tools
 {

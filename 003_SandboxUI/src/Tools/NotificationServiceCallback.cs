@@ -101,7 +101,7 @@ namespace SandboxUI.Tools
 
             // Only session-terminated-by-analysis messages produce a toast; every other type is
             // ignored.
-            if (analysisMessage.Type == AnalysisMessageTypes.SessionTerminatedByAnalysis)
+            if (analysisMessage.Type == AnalysisMessageTypes.MessageBlocked)
                 text = Resources.SessionTerminatedByAnalysisEngine;
             else
                 return;

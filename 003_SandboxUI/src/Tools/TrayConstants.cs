@@ -10,4 +10,7 @@ internal static class TrayConstants
     /// </summary>
     public const string TrackbarStoppedIconImageSource =
         "pack://application:,,,/SwsCommonUI;component/Resources/TrackbarSandboxStopped.ico";
+
+    public const string TrackbarStartedIconImageSource =
+        "pack://application:,,,/SwsCommonUI;component/Resources/TrackbarSandboxStarted.ico";
 }
