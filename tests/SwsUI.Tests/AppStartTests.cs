@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using DesktopNotifications;
@@ -26,26 +25,7 @@ namespace SwsUI.Tests
     [Collection("Service")]
     public class AppStartTests
     {
-        /// <summary>
-        /// Mono's WCF looks for the contract that a client's configuration names through the types
-        /// of each loaded assembly in turn, fails at an assembly whose types need WPF (which Mono
-        /// lacks) and passes over that assembly the next time. Once found, the clients' contracts
-        /// are kept, and the code under test finds them.
-        /// </summary>
-        public AppStartTests()
-        {
-            for (var tries = 0; ; tries++)
-            {
-                try
-                {
-                    new SwsAnalyzeServiceClient().Abort();
-                    return;
-                }
-                catch (ReflectionTypeLoadException) when (tries < 10)
-                {
-                }
-            }
-        }
+        public AppStartTests() => ClientContracts.Find();
 
         [Fact]
         public async Task EachNotificationIsShownForItsTimeoutAndAtLeastTheMinimum()

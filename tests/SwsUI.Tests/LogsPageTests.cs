@@ -29,6 +29,7 @@ namespace SwsUI.Tests
         public void TheEventsOfASessionAreReadPagedAndDeleted()
         {
             TestDatabase.Create();
+            ClientContracts.Find();
             var sessionId = new SwsWcfSessionsClient().RunExecutableInNewSession(new RunExecutableInNewSessionRequest { ExecutablePath = Path.GetTempFileName() }).SessionId;
             // Stored as the service stores what the driver reports (its test call takes one event a second).
             new SwsDbLogsWrapper().AddDbEventsOfSessions(Enumerable.Range(1, 51)
