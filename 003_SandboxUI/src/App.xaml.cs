@@ -75,9 +75,15 @@ namespace SandboxUI
             builder.RegisterAssemblyTypes(typeof(SwsWcfSessionsClient).Assembly).Where(type => type.Namespace == nameof(SwsWcfClients) && type.Name.EndsWith("Client"));
             // Each list polls the service from its own thread, so there is one of each
             builder.RegisterType<SwsContainersListViewModel>().SingleInstance();
+            builder.RegisterType<SwsSessionsListViewModel>().SingleInstance();
             builder.RegisterType<TrayAndContextMenuViewModel>();
             // The pages of the main window, in the order of its menu
+            builder.RegisterType<SwsAllSessionsViewModel>().As<IMenuItemOrTabPageVM>();
+            builder.RegisterType<SwsCacheManagementViewModel>().As<IMenuItemOrTabPageVM>();
+            builder.RegisterType<SwsRulesViewModel>().As<IMenuItemOrTabPageVM>();
             builder.RegisterType<SwsLogsViewModel>().As<IMenuItemOrTabPageVM>();
+            builder.RegisterType<SwsAccessListsViewModel>().As<IMenuItemOrTabPageVM>();
+            builder.RegisterType<SwsSettingsViewModel>().As<IMenuItemOrTabPageVM>();
             builder.RegisterType<SwsAboutViewModel>().As<IMenuItemOrTabPageVM>();
             var container = builder.Build();
             _dependencyWrapper.SetContainer(container);

@@ -91,7 +91,7 @@ namespace SandboxUI.Tools
         {
             try
             {
-                var response = await _wcfSessionsClient.TerminateSessionAsync(new TerminateSessionRequest() { SessionId = id });
+                var response = await _wcfSessionsClient.TerminateSessionAsync(new TerminateSessionRequest() { SessionId = id, LogonId = (uint)SwsCommon.UserSessionManagement.LogonSessionId });
                 if (response != null && string.IsNullOrWhiteSpace(response.ErrorDescription))
                 {
                     return true;

@@ -19,6 +19,8 @@ using SwsModelsUI.Abstractions;
 using SwsModelsUI.Models;
 using SwsWcfClients;
 using SwsWcfClients.SwsAccessListsServiceReference;
+using SwsAccessListTypes = SwsCommon.SwsAccessListTypes;
+using SwsSupportedHashTypes = SwsCommon.Interfaces.SwsSupportedHashTypes;
 
 namespace SandboxUI.ViewModels
 {
@@ -301,8 +303,7 @@ namespace SandboxUI.ViewModels
 		{
 			if (string.IsNullOrWhiteSpace(HashString))
 			{
-				// An empty hash reports its error against ExecutablePath, not HashString.
-				SetErrorForProperty(nameof(ExecutablePath), Properties.Resources.SessionValidationPreparingIncorrectApplicationsPath);
+				SetErrorForProperty(nameof(HashString), string.Format(Properties.Resources.AccessListsHashValueLengthValidationPreparing, _hashString?.Length ?? 0, _typeOfHash));
 				return false;
 			}
 
@@ -313,7 +314,7 @@ namespace SandboxUI.ViewModels
 
 			if (hashValueLength != hashLength)
 			{
-				SetErrorForProperty(nameof(HashString), Properties.Resources.AccessListsHashValueLengthValidationPreparing);
+				SetErrorForProperty(nameof(HashString), string.Format(Properties.Resources.AccessListsHashValueLengthValidationPreparing, hashValueLength, _typeOfHash));
 				return false;
 			}
 			const string hexValues = "0123456789ABCDEF";

@@ -109,15 +109,15 @@ namespace SandboxUI.ViewModels
         /// </summary>
         private async void DeleteContainerByNumberAsync()
         {
-            // The flag is raised before the guard and cleared only on the final line. CanExecute
-            // of both commands reads it, so it blocks a second delete while the awaited service
-            // call runs.
-            _isOperationInProgress = true;
             if (!Containers.Any() || SelectedContainer == null ||
                 SelectedContainer.State == SwsContainerStates.AlreadyDeleted)
             {
                 return;
             }
+
+            // The flag is raised after the guard and cleared on the final line. CanExecute of both
+            // commands reads it, so it blocks a second delete while the awaited service call runs.
+            _isOperationInProgress = true;
 
             try
             {
@@ -126,7 +126,7 @@ namespace SandboxUI.ViewModels
                 // actually sent.
                 var container = SelectedContainer;
                 var serviceResponse = await _swsWcfContainerManagementClient.DeleteContainerAsync(
-                    new SwsContainerManagementServiceReference.DeleteContainerRequest { ContainerId = container.ContainerId });
+                    new SwsWcfClients.SwsContainerManagementServiceReference.DeleteContainerRequest { ContainerId = container.ContainerId });
 
                 // A non-zero ErrorCode takes priority over IsBusyAndNotDeleted. A failed response
                 // is never reported as a busy container.
@@ -222,7 +222,6 @@ namespace SandboxUI.ViewModels
         /// </summary>
         private async void DeleteAllContainersAsync()
         {
-            _isOperationInProgress = true;
             // This repeats the CanExecute condition. It returns early when the list is empty or
             // every container is already deleted, so no request is sent for nothing.
             if (!Containers.Any() || 
@@ -231,10 +230,12 @@ namespace SandboxUI.ViewModels
                 return;
             }
 
+            _isOperationInProgress = true;
+
             try
             {
                 var serviceResponse = await _swsWcfContainerManagementClient.DeleteAllContainersAsync(
-                    new SwsContainerManagementServiceReference.DeleteAllContainersRequest());
+                    new SwsWcfClients.SwsContainerManagementServiceReference.DeleteAllContainersRequest());
 
                 if (serviceResponse.ErrorCode != 0)
                 {

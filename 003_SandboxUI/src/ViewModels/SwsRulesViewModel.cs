@@ -20,7 +20,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
 using SwsCommon.DataContracts;
-using SwsCommon.Logger;
+using SwsRuleGroup = SwsCommon.DataContracts.SwsRuleGroup;
 
 namespace SandboxUI.ViewModels
 {
@@ -469,7 +469,7 @@ namespace SandboxUI.ViewModels
 
             // Polls every 100 ms on a pool thread until a group is selected, picking "Default" as
             // soon as the shared group list contains it. If "Default" never appears and nothing
-            // else is selected, the loop never ends. The setter it calls runs off the UI thread.
+            // else is selected, the loop never ends. The setter it calls runs on the UI thread.
             Task.Run(() => {
 
                 while (SelectedRulesGroup == null)
@@ -478,7 +478,7 @@ namespace SandboxUI.ViewModels
                             .FirstOrDefault();
                     if (defaultGroup != null)
                     {
-                        SelectedRulesGroup = defaultGroup;
+                        Application.Current?.Dispatcher?.Invoke(() => SelectedRulesGroup = defaultGroup);
                     }
                     Task.Delay(100).Wait();
                 }

@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using Prism.Commands;
 using SwsModelsUI.Abstractions;
 using SwsModelsUI.Models;
-using SwsModelsUI.Tools;
 using SwsCommonUI.ViewModels;
 
 using System.Threading.Tasks;
