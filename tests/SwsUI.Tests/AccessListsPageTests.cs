@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.IO;
+using Microsoft.Extensions.Logging.Abstractions;
+using SandboxUI.ViewModels;
+using SwsCommon;
+using SwsModelsUI.Abstractions;
+using SwsModelsUI.Models;
+using SwsTests;
+using SwsWcfClients;
+using SwsWcfClients.SwsAccessListsServiceReference;
+using Xunit;
+
+namespace SwsUI.Tests
+{
+    /// <summary>
+    /// The access lists page on the running service. (Its add dialog is a WPF window.)
+    /// </summary>
+    [Collection("Service")]
+    public class AccessListsPageTests
+    {
+        private class Notifier : ISwsNotifierVM
+        {
+            public readonly List<SwsSystemNotificationModel> Shown = new List<SwsSystemNotificationModel>();
+
+            public int ShowNotify(SwsSystemNotificationModel swsSystemNotificationModel)
+            {
+                Shown.Add(swsSystemNotificationModel);
+                return 0;
+            }
+        }
+
+        private static string Program(string content)
+        {
+            var path = Path.GetTempFileName();
+            File.WriteAllText(path, content);
+            return path;
+        }
+
+        private static SwsHash HashOf(string path) => Mappers.ModelToWcfHashMapper.Map<SwsHash>(new SwsFileHasherSHA256().CalculateHashForFile(path));
+
+        [SkippableFact]
+        public void TheListsAreReadAndAProgramIsDeletedFromItsList()
+        {
+            TestDatabase.Create();
+            ClientContracts.Find();
+            var lists = new SwsWcfAccessListsClient();
+            var trusted = Program("trusted");
+            var untrusted = Program("untrusted");
+            lists.AddProgramInWhiteList(new AddProgramInWhiteListRequest { ExecutablePath = trusted, ExecutableHash = HashOf(trusted) });
+            lists.AddProgramInBlackList(new AddProgramInBlackListRequest { ExecutablePath = untrusted, ExecutableHash = HashOf(untrusted) });
+            var notifier = new Notifier();
+            var page = new SwsAccessListsViewModel(notifier, NullLogger.Instance, lists, new SwsFileHasherSHA256());
+
+            page.DoAfterItemSelected();
+            Assert.Equal(trusted, Assert.Single(page.TrustedPrograms).ExecutablePath);
+            Assert.Equal(untrusted, Assert.Single(page.UntrustedPrograms).ExecutablePath);
+            page.SelectedUntrustedProgram = page.UntrustedPrograms[0];
+            page.DeleteUntrustedProgramCommand.Execute(null);
+
+            Assert.Empty(page.UntrustedPrograms);
+            Assert.Single(page.TrustedPrograms);
+            Assert.Empty(lists.GetBlackListRecordsRange(new GetBlackListRecordsRangeRequest()).BlackListRecords);
+            Assert.Empty(notifier.Shown);
+        }
+    }
+}
