@@ -131,7 +131,7 @@ namespace SandboxUI.ViewModels
         /// </summary>
         private void AddProgramInList(SwsAccessListTypes swsAccessListType)
         {
-            new SwsAddProgramInAccessListViewModel(isClosed => ReadAccessLists(), _swsNotifier, _logger, _swsWcfAccessListsClient,
+            new SwsAddProgramInAccessListViewModel(_ => ReadAccessLists(), _swsNotifier, _logger, _swsWcfAccessListsClient,
                 swsAccessListType, _swsFileHasher);
         }
 
