@@ -1,5 +1,7 @@
+using System.Globalization;
 using SwsCommon.Utils;
 using SwsTests;
+using SwsWcfServices.Contracts;
 using Xunit;
 
 namespace SwsService.Tests
@@ -24,6 +26,21 @@ namespace SwsService.Tests
             Assert.Equal(10, hoster.CloseAll());
             Assert.Equal(10, hoster.OpenAll());
             Assert.Equal(10, hoster.CloseAll());
+        }
+
+        [Fact]
+        public void ARegisteredLogonIsToldWhenTheHostsClose()
+        {
+            using (var service = new ServiceFixture())
+            {
+                var shown = new NotificationServiceTests.ShownNotifications();
+                var notifications = ServiceFixture.DuplexClient<ISwsNotificationService>(shown);
+                Assert.True(notifications.RegistrationLogonId(32, new CultureInfo("en-US")));
+
+                service.Hoster.CloseAll();
+
+                Assert.True(shown.Disconnection.Wait(30000));
+            }
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Concurrent;
 using System.Globalization;
 using System.IO;
 using System.ServiceModel;
+using System.Threading;
 using SwsCommon.DataContracts;
 using SwsTests;
 using SwsWcfServices.Contracts;
@@ -20,13 +21,14 @@ namespace SwsService.Tests
         /// What the user of the logon is shown.
         /// </summary>
         [CallbackBehavior(UseSynchronizationContext = false, ConcurrencyMode = ConcurrencyMode.Multiple)]
-        private class ShownNotifications : INotificationCallback
+        internal class ShownNotifications : INotificationCallback
         {
             public readonly BlockingCollection<string> Texts = new BlockingCollection<string>();
+            public readonly ManualResetEventSlim Disconnection = new ManualResetEventSlim();
             public void ShowAlertNotification(AlertMessage alertMessage) { }
             public void ShowTextNotification(string message) => Texts.Add(message);
             public void ShowAnalysisNotification(AnalysisMessage analysisMessage) { }
-            public void Disconnected() { }
+            public void Disconnected() => Disconnection.Set();
         }
 
         [SkippableFact]

@@ -28,6 +28,9 @@ namespace SwsWcfServices.Services
         public bool RegistrationLogonId(uint logonId, CultureInfo culture)
         {
             var notificationCallback = OperationContext.Current.GetCallbackChannel<INotificationCallback>();
+            // The logons are told while their channels are still open: the host closes them after Closing
+            OperationContext.Current.Host.Closing -= OnHostClosing;
+            OperationContext.Current.Host.Closing += OnHostClosing;
             _callbacksOfLogons[logonId] = new CallbackCulture(notificationCallback, culture ?? CultureInfo.InvariantCulture);
             Logger.LogInformation($"Logon {logonId} is registered for notifications");
             return true;
@@ -56,6 +59,8 @@ namespace SwsWcfServices.Services
 
         private static bool IsOpened(CallbackCulture callbackCulture) =>
             ((ICommunicationObject)callbackCulture.NotificationCallback).State == CommunicationState.Opened;
+
+        private void OnHostClosing(object sender, EventArgs e) => Dispose();
 
         /// <summary>
         /// Tells every registered logon that the service drops its channel.
