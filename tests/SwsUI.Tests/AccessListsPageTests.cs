@@ -1,10 +1,7 @@
-using System.Collections.Generic;
 using System.IO;
 using Microsoft.Extensions.Logging.Abstractions;
 using SandboxUI.ViewModels;
 using SwsCommon;
-using SwsModelsUI.Abstractions;
-using SwsModelsUI.Models;
 using SwsTests;
 using SwsWcfClients;
 using SwsWcfClients.SwsAccessListsServiceReference;
@@ -18,17 +15,6 @@ namespace SwsUI.Tests
     [Collection("Service")]
     public class AccessListsPageTests
     {
-        private class Notifier : ISwsNotifierVM
-        {
-            public readonly List<SwsSystemNotificationModel> Shown = new List<SwsSystemNotificationModel>();
-
-            public int ShowNotify(SwsSystemNotificationModel swsSystemNotificationModel)
-            {
-                Shown.Add(swsSystemNotificationModel);
-                return 0;
-            }
-        }
-
         private static string Program(string content)
         {
             var path = Path.GetTempFileName();

@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Reflection;
 using System.Runtime.Serialization;
 using SandboxUI.ViewModels;
-using SwsModelsUI.Abstractions;
 using SwsModelsUI.Models;
 using Xunit;
 
@@ -15,11 +14,6 @@ namespace SwsUI.Tests
     /// </summary>
     public class CachePageTests
     {
-        private class Notifier : ISwsNotifierVM
-        {
-            public int ShowNotify(SwsSystemNotificationModel swsSystemNotificationModel) => 0;
-        }
-
         /// <summary>
         /// The delete of one container, asked with none chosen, sends nothing and leaves both
         /// commands enabled.

@@ -3,8 +3,6 @@ using System.Linq;
 using SwsCommon;
 using SwsEventsUI.Tools;
 using SwsEventsUI.ViewModels;
-using SwsModelsUI.Abstractions;
-using SwsModelsUI.Models;
 using SwsTests;
 using SwsWcfClients;
 using SwsWcfServices;
@@ -20,11 +18,6 @@ namespace SwsUI.Tests
     [Collection("Service")]
     public class LogsPageTests
     {
-        private class Notifier : ISwsNotifierVM
-        {
-            public int ShowNotify(SwsSystemNotificationModel swsSystemNotificationModel) => 0;
-        }
-
         [SkippableFact]
         public void TheEventsOfASessionAreReadPagedAndDeleted()
         {
