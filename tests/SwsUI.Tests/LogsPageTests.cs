@@ -43,5 +43,21 @@ namespace SwsUI.Tests
             events.BackToSwsEventsCommand.Execute(null);
             Assert.Equal(SwsLogsSwitcherUi.SwsEvents, page.SwsLogsSwitcher);
         }
+
+        [SkippableFact]
+        public void DeletingAllTheEventsOfASessionLeavesThoseOfTheOtherSessions()
+        {
+            TestDatabase.Create();
+            ClientContracts.Find();
+            var sessionIds = Enumerable.Range(1, 2).Select(_ => new SwsWcfSessionsClient().RunExecutableInNewSession(new RunExecutableInNewSessionRequest { ExecutablePath = Path.GetTempFileName() }).SessionId).ToArray();
+            new SwsDbLogsWrapper().AddDbEventsOfSessions(sessionIds.Select(id => new DbEventOfSession { SessionId = id, ObjectName = "object" + id }).ToArray());
+            var events = new SwsLogsViewModel(new Notifier()).SwsEventsOfSessionVm;
+
+            events.UpdateSessionId(sessionIds[0], SwsLogsSwitcherUi.SwsEvents);
+            events.DeleteAllLogs.Execute(null);
+            events.UpdateSessionId(sessionIds[1], SwsLogsSwitcherUi.SwsEvents);
+
+            Assert.Equal("object" + sessionIds[1], Assert.Single(events.ReadOnlySwsEventOfSessionVmList).ObjectName);
+        }
     }
 }

@@ -317,9 +317,9 @@ namespace SwsEventsUI.ViewModels
             var client = new SwsWcfLogsClient();
             try
             {
-                // A null filter is passed here, so the removal is not limited to the session shown
-                // on this screen.
-                var response = client.RemoveEventsOfSessionsByFilterFromDataBase(new RemoveEventsOfSessionsByFilterFromDataBaseRequest { EventsOfSessionsFilterForDelete = null });
+                // The filter of the list is passed here, so the removal is limited to the session
+                // shown on this screen.
+                var response = client.RemoveEventsOfSessionsByFilterFromDataBase(new RemoveEventsOfSessionsByFilterFromDataBaseRequest { EventsOfSessionsFilterForDelete = new EventsOfSessionsFilter { FilterSessionId = _filterSessionId } });
                 var msgToShow = string.Format(Resources.SwsEventsOfSessionCountDeletedText, response.DeletedRowsCount);
 
                 // Reload happens before the notice so the list already reflects the deletion when
@@ -431,12 +431,12 @@ namespace SwsEventsUI.ViewModels
 
                 foreach (var swsEventOfSession in foundEvents)
                 {
-                    // Fields are joined with bare commas and no quoting, so a comma in a process
-                    // or object name shifts the later columns of that row.
+                    // The process and object names are quoted (inner quotes doubled), so a comma in
+                    // them stays inside its column.
                     var line = $"{swsEventOfSession.Id},{swsEventOfSession.dwSessionId},{swsEventOfSession.qwPID}," +
                                $"{swsEventOfSession.dwRuleTypeId}," +
                                $"{swsEventOfSession.qwAccess},{swsEventOfSession.bAction},{swsEventOfSession.qwStatus}," +
-                               $"{swsEventOfSession.wszProcessName},{swsEventOfSession.wszObjectName},{swsEventOfSession.qwSysTime}";
+                               $"\"{swsEventOfSession.wszProcessName?.Replace("\"", "\"\"")}\",\"{swsEventOfSession.wszObjectName?.Replace("\"", "\"\"")}\",{swsEventOfSession.qwSysTime}";
                     sb.AppendLine(line);
                 }
                 File.WriteAllText(fileName, sb.ToString());
@@ -449,8 +449,14 @@ namespace SwsEventsUI.ViewModels
                     TimeoutMs = 10 * 1000
                 });
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                _swsNotifier?.ShowNotify(new SwsSystemNotificationModel
+                {
+                    NotificationType = SwsNotificationTypes.Error,
+                    NotificationMessage = ex.Message,
+                    TimeoutMs = 10 * 1000
+                });
             }
         }
 
