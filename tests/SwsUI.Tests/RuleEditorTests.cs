@@ -62,6 +62,19 @@ namespace SwsUI.Tests
         }
 
         [Fact]
+        public void CancellingAnEditThatVirtualizedTheActionsUnlocksTheirLists()
+        {
+            var row = new SwsRuleInEditorViewModel(FileRule(@"C:\a.txt"), Config.SwsRulesTypeSettingList[0], Config.SwsRuleCategoriesSettingsList[0], Config.SwsActionSettingsList);
+            var saved = row.GetRuleSettings();
+            row.SetEditModeForSwsRule(true);
+            ((IVirtualizeActionsVM)row).VirtualizeActions();
+
+            row.UpdateRuleSettingsAfterDublicateOrCancelEdit(saved);
+
+            Assert.All(row.SwsRuleActionTableVm.ActionOfProcessAndSwsActionsVmList, a => Assert.True(a.IsEnableList));
+        }
+
+        [Fact]
         public void ADuplicateNeedsAnObjectNameOfItsOwn()
         {
             var original = FileRule(@"C:\a.txt");

@@ -266,6 +266,10 @@ namespace SwsRulesUI.ViewModels
                 return;
             }
 
+            // The list is unlocked again; the selection getters lock it once more where a restored
+            // action is virtualize.
+            IsEnableList = true;
+
             if (ReqPositionInSwsActionBuffer != null)
             {
                 // Only the first entry matching this position counts; duplicates are ignored.

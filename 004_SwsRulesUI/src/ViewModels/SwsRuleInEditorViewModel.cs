@@ -69,6 +69,7 @@ namespace SwsRulesUI.ViewModels
             {
                 _objectName = value;
                 OnPropertyChanged(nameof(ObjectName));
+                OnPropertyChanged(nameof(FriendlyUserObjectName));
             }
         }
 
