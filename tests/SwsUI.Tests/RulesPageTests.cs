@@ -14,16 +14,20 @@ namespace SwsUI.Tests
     public class RulesPageTests
     {
         [SkippableFact]
-        public void ANewGroupNeedsANameThatNoGroupOfTheServiceHas()
+        public void ANewGroupNeedsANonBlankNameThatNoGroupOfTheServiceHas()
         {
             TestDatabase.Create();
             ClientContracts.Find();
             var closings = new List<bool>();
             var dialog = new SwsRulesAddNewGroupViewModel(closings.Add);
 
-            dialog.NewRulesGroupName = "Default";
-            Assert.True(dialog.HasErrors);
-            Assert.False(dialog.CreateRulesGroupCommand.CanExecute(null));
+            foreach (var name in new[] { "Default", " " })
+            {
+                dialog.NewRulesGroupName = name;
+                Assert.True(dialog.HasErrors);
+                Assert.False(dialog.CreateRulesGroupCommand.CanExecute(null));
+                dialog.CreateRulesGroupCommand.Execute(null);
+            }
             dialog.NewRulesGroupName = "Web";
             Assert.False(dialog.HasErrors);
             dialog.CreateRulesGroupCommand.Execute(null);

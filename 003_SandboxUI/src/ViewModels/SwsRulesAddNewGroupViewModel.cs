@@ -92,9 +92,8 @@ namespace SandboxUI.ViewModels
 
         public bool OnCheckCreateRulesGroup()
         {
-            // Only null is rejected here. Blank names are flagged by
-            // ValidatePreparingNewRulesGroupName.
-            if (NewRulesGroupName == null)
+            // A blank name is rejected here as in ValidatePreparingNewRulesGroupName.
+            if (string.IsNullOrWhiteSpace(NewRulesGroupName))
             {
                 // must be syncronized with ValidatePreparingNewRulesGroupName()
                 return false;
@@ -103,7 +102,7 @@ namespace SandboxUI.ViewModels
             foreach (var ruleGroup in ExistingRuleGroups)
             {
                 // String == is an ordinal, case-sensitive comparison, so "Web" and "web" count as
-                // different names. With no existing groups, any non-null name passes.
+                // different names. With no existing groups, any non-blank name passes.
                 if (ruleGroup.GroupName == NewRulesGroupName)
                 {
                     // Rule group with such name already exists
@@ -118,7 +117,7 @@ namespace SandboxUI.ViewModels
         public void OnCreateRulesGroupMethod()
         {
             {
-                if (NewRulesGroupName == null)
+                if (string.IsNullOrWhiteSpace(NewRulesGroupName))
                 {
                     return;
                 }
