@@ -56,5 +56,16 @@ namespace SandboxUI.ViewModels
                 _ruleGroupsList.Add(ruleGroup);
             }
         }
+
+        /// <summary>
+        /// A group that the rules service has just deleted.
+        /// </summary>
+        public static void Remove(SwsRuleGroup ruleGroup)
+        {
+            lock (RuleGroupsListLocker)
+            {
+                _ruleGroupsList.Remove(ruleGroup);
+            }
+        }
     }
 }

@@ -243,6 +243,7 @@ namespace SandboxUI.ViewModels
                 // Check for error
                 if (wcfSaveRulesResponse.ErrorCode == 0)
                 {
+                    _selectedRulesGroup.MaxWeight = _maxWeightForRuleGroup;
                     _swsNotifier.ShowNotify(new SwsSystemNotificationModel
                     {
                         NotificationType = SwsNotificationTypes.Success,
@@ -259,7 +260,7 @@ namespace SandboxUI.ViewModels
                     {
                         NotificationType = SwsNotificationTypes.Error,
                         NotificationMessage = Resources.RulesNotSavedText,
-                        DateTimeCreateUtc = DateTime.Now
+                        DateTimeCreateUtc = DateTime.UtcNow
 
                     });
                 }
@@ -277,7 +278,7 @@ namespace SandboxUI.ViewModels
                 {
                     NotificationType = SwsNotificationTypes.Error,
                     NotificationMessage = Resources.InternalServiceErrorText,
-                    DateTimeCreateUtc = DateTime.Now
+                    DateTimeCreateUtc = DateTime.UtcNow
                 });
             }
         }
@@ -376,14 +377,15 @@ namespace SandboxUI.ViewModels
                     {
                         NotificationType = SwsNotificationTypes.Error,
                         NotificationMessage = Resources.RulesGroupNotDeletedText,
-                        DateTimeCreateUtc = DateTime.Now
+                        DateTimeCreateUtc = DateTime.UtcNow
 
                     });
                     return;
                 }
 
-                // Clear rules editor
+                // Clear rules editor and remove the deleted RuleGroup from list
                 SwsRulesEditorVm.SwsRulesInEditorVmList.Clear();
+                RuleGroupsListViewModel.Remove(currentRuleGroup);
 
                 //Show notification in normal case
                 _swsNotifier.ShowNotify(new SwsSystemNotificationModel
@@ -401,7 +403,7 @@ namespace SandboxUI.ViewModels
                 {
                     NotificationType = SwsNotificationTypes.Error,
                     NotificationMessage = Resources.InternalServiceErrorText,
-                    DateTimeCreateUtc = DateTime.Now
+                    DateTimeCreateUtc = DateTime.UtcNow
                 });
             }
         }
@@ -469,7 +471,8 @@ namespace SandboxUI.ViewModels
 
             // Polls every 100 ms on a pool thread until a group is selected, picking "Default" as
             // soon as the shared group list contains it. If "Default" never appears and nothing
-            // else is selected, the loop never ends. The setter it calls runs on the UI thread.
+            // else is selected, the loop never ends. The setter it calls runs on the UI thread, and
+            // keeps a group that the user chose meanwhile.
             Task.Run(() => {
 
                 while (SelectedRulesGroup == null)
@@ -478,7 +481,7 @@ namespace SandboxUI.ViewModels
                             .FirstOrDefault();
                     if (defaultGroup != null)
                     {
-                        Application.Current?.Dispatcher?.Invoke(() => SelectedRulesGroup = defaultGroup);
+                        Application.Current?.Dispatcher?.Invoke(() => SelectedRulesGroup = SelectedRulesGroup ?? defaultGroup);
                     }
                     Task.Delay(100).Wait();
                 }
@@ -522,7 +525,7 @@ namespace SandboxUI.ViewModels
                     {
                         NotificationType = SwsNotificationTypes.Error,
                         NotificationMessage = Resources.RulesNotFoundText,
-                        DateTimeCreateUtc = DateTime.Now
+                        DateTimeCreateUtc = DateTime.UtcNow
 
                     });
                     return;
@@ -557,7 +560,7 @@ namespace SandboxUI.ViewModels
                 {
                     NotificationType = SwsNotificationTypes.Error,
                     NotificationMessage = Resources.InternalServiceErrorText,
-                    DateTimeCreateUtc = DateTime.Now
+                    DateTimeCreateUtc = DateTime.UtcNow
                 });
             }
             // Raised on every path except the early clear-and-return, so the delete button binding
@@ -628,7 +631,7 @@ namespace SandboxUI.ViewModels
                                 {
                                     NotificationType = SwsNotificationTypes.Error,
                                     NotificationMessage = Resources.RulesNotFoundText,
-                                    DateTimeCreateUtc = DateTime.Now
+                                    DateTimeCreateUtc = DateTime.UtcNow
 
                                 });
                             }
@@ -656,7 +659,7 @@ namespace SandboxUI.ViewModels
                             {
                                 NotificationType = SwsNotificationTypes.Error,
                                 NotificationMessage = Resources.RulesNotSavedText,
-                                DateTimeCreateUtc = DateTime.Now
+                                DateTimeCreateUtc = DateTime.UtcNow
 
                             });
                         }
@@ -682,7 +685,7 @@ namespace SandboxUI.ViewModels
                                 {
                                     NotificationType = SwsNotificationTypes.Error,
                                     NotificationMessage = Resources.RulesNotSavedText,
-                                    DateTimeCreateUtc = DateTime.Now
+                                    DateTimeCreateUtc = DateTime.UtcNow
 
                                 });
 
@@ -723,7 +726,7 @@ namespace SandboxUI.ViewModels
                 {
                     NotificationType = SwsNotificationTypes.Error,
                     NotificationMessage = Resources.InternalServiceErrorText,
-                    DateTimeCreateUtc = DateTime.Now
+                    DateTimeCreateUtc = DateTime.UtcNow
                 });
 
             }
