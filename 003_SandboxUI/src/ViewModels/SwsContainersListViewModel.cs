@@ -184,11 +184,11 @@ namespace SandboxUI.ViewModels
 
                             OnPropertyChanged(nameof(ReadOnlyContainersList));
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            // These errors are only written to the console. They do not set
-                            // isReportedError.
-                            Console.WriteLine(ex);
+                            // Invoke passes these errors on to the handler below, which logs them
+                            // as it does the service's.
+                            throw;
                         }
                     });
 

@@ -109,8 +109,8 @@ namespace SandboxUI.ViewModels
                         try
                         {
                             // Mapping to SwsSession runs on the dispatcher thread together with
-                            // the list update. An exception here is caught and written to the
-                            // console only.
+                            // the list update. An exception here is passed on by Invoke to the
+                            // handler below.
                             var swsSessions = new List<SwsSession>(Mappers.WcfToModelMapper.Map<SwsSession[]>(response.Sessions));
                             var sessionIdsInLowLevelList = swsSessions.Select(x => x.Id).ToList();
 
@@ -143,9 +143,9 @@ namespace SandboxUI.ViewModels
 
                             OnPropertyChanged(nameof(ReadOnlySwsSessionVmList));
                         }
-                        catch (Exception ex)
+                        catch (Exception)
                         {
-                            Console.WriteLine(ex);
+                            throw;
                         }
                     });
 
