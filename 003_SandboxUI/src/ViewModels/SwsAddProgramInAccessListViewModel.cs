@@ -185,9 +185,10 @@ namespace SandboxUI.ViewModels
 				OnPropertyChanged();
 				OnPropertyChanged(nameof(IsExecutableHashEnabled));
 				ValidatePreparing();
-				// Validation runs before hashing, so the hash fields and IsAddButtonEnabled are
-				// refreshed by CalculateHashForExistProgram rather than by this setter.
+				// Validation runs before hashing, so the hash fields are refreshed by
+				// CalculateHashForExistProgram, and IsAddButtonEnabled after both.
 				CalculateHashForExistProgram();
+				OnPropertyChanged(nameof(IsAddButtonEnabled));
 			}
 		}
 
@@ -288,11 +289,12 @@ namespace SandboxUI.ViewModels
 				}
 				catch (Exception)
 				{
+					_executableHash = null;
+					_typeOfHash     = _hashString = null;
 					_swsNotifier.ShowNotify(new SwsSystemNotificationModel { NotificationMessage = Properties.Resources.AccessListsCalculateHashError, NotificationType = SwsNotificationTypes.Error });
 				}
 
-				// Raised even when hashing failed, so the view shows whatever values the fields
-				// still hold.
+				// Raised even when hashing failed, so the view shows the cleared fields.
 				OnPropertyChanged(nameof(TypeOfHash));
 				OnPropertyChanged(nameof(HashString));
 				OnPropertyChanged(nameof(IsAddButtonEnabled));
@@ -346,9 +348,9 @@ namespace SandboxUI.ViewModels
 
 		private bool ValidateHashTypePreparing()
 		{
-			// Comparison is case-insensitive on the entered text; only SHA256 is accepted. A null
-			// _typeOfHash throws here.
-			if (_typeOfHash.ToUpper() != SwsSupportedHashTypes.SHA256.ToString())
+			// Comparison is case-insensitive on the entered text; only SHA256 is accepted, and a
+			// null _typeOfHash is not.
+			if (_typeOfHash?.ToUpper() != SwsSupportedHashTypes.SHA256.ToString())
 			{
 				SetErrorForProperty(nameof(TypeOfHash), Properties.Resources.AccessListsHashTypeValidationPreparing);
 				return false;
