@@ -25,5 +25,14 @@ namespace Libraries.Tests
             Assert.Equal("00" + "0000" + "0000" + "00000000" + "FFFFFFFF", objectName);
             Assert.Equal("*  ||  local: 0  ||  remote: 0.0.0.0 / 255.255.255.255 : 0", objectName.ConvertObjectNameForNetworkRule());
         }
+
+        [Fact]
+        public void AnIpv6OrShortAddressOrMaskKeepsItsDefault()
+        {
+            Assert.Equal("06" + "0050" + "01BB" + "00000000" + "FFFFFF00",
+                ConvertObjectNameForNetworkRuleUtil.ParseNetworkParameters("tcp", "80", "443", "fe80::1", "255.255.255.0"));
+            Assert.Equal("06" + "0050" + "01BB" + "0A000001" + "FFFFFFFF",
+                ConvertObjectNameForNetworkRuleUtil.ParseNetworkParameters("tcp", "80", "443", "10.0.0.1", "255.255"));
+        }
     }
 }

@@ -155,12 +155,14 @@ namespace SwsCommon.Utils
             break;
 
           case "remoteaddress":
-            // IPAddress.TryParse also accepts IPv6 and short IPv4 forms, which the Split('.')
-            // below then indexes as four octets.
+            // IPAddress.TryParse also accepts IPv6 and short IPv4 forms; those have no four
+            // decimal octets to encode and keep the default.
             if (!IPAddress.TryParse(xx[1], out IPAddress adrr))
               continue;
 
             string[] address = xx[1].Split('.');
+            if (address.Length != 4 || !address.All(part => byte.TryParse(part, out _)))
+              continue;
 
             string reversedRemoteAddr = "";
 
@@ -178,6 +180,8 @@ namespace SwsCommon.Utils
               continue;
 
             string[] maskmask = xx[1].Split('.');
+            if (maskmask.Length != 4 || !maskmask.All(part => byte.TryParse(part, out _)))
+              continue;
 
               string reversedRemoteAddrMask = "";
 
