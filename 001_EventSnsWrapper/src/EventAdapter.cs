@@ -81,11 +81,14 @@ namespace EventSnsWrapper
                 }
                 return _currentHandle;
             }
-            // A zero handle is ignored, so a failed registration keeps the handle already held.
+            // A zero handle is ignored, so a failed registration keeps the handle already held;
+            // a new one replaces it, and the one held before is deregistered.
             set
             {
                 if (value != IntPtr.Zero)
                 {
+                    if (_currentHandle != IntPtr.Zero && _currentHandle != value)
+                        EventAdapter.SnDeregisterEventSource(_currentHandle);
                     _currentHandle = value;
                 }
             }
@@ -101,9 +104,15 @@ namespace EventSnsWrapper
         public bool DeregisterEventSource()
         {
             // The check reads CurrentHandle, which registers the default source first if none is
-            // held, so false is returned only when that registration also yields zero.
+            // held, so false is returned only when that registration also yields zero. A released
+            // handle is dropped, so the next read registers the default source again.
             if (this.CurrentHandle != IntPtr.Zero)
-                return EventAdapter.SnDeregisterEventSource(this.CurrentHandle);
+            {
+                var isDeregistered = EventAdapter.SnDeregisterEventSource(this.CurrentHandle);
+                if (isDeregistered)
+                    _currentHandle = IntPtr.Zero;
+                return isDeregistered;
+            }
 
             return false;
         }

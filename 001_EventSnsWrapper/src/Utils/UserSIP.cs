@@ -61,10 +61,11 @@ namespace EventSnsWrapper.Utils
         public static (nint, nint) GetUserSidMarshalled()
         {
             int returnLength = 0;
+            using var identity = WindowsIdentity.GetCurrent();
             // First call passes no buffer only to learn the required size in returnLength; its
             // result is not used.
             bool success = GetTokenInformation(
-                WindowsIdentity.GetCurrent().Token,
+                identity.Token,
                 TOKEN_INFORMATION_CLASS.TokenUser,
                 IntPtr.Zero,
                 returnLength,
@@ -74,7 +75,7 @@ namespace EventSnsWrapper.Utils
             // UserSidContainer does in Dispose.
             nint tokenBuffer = Marshal.AllocHGlobal(returnLength);
             success = GetTokenInformation(
-            WindowsIdentity.GetCurrent().Token,
+            identity.Token,
             TOKEN_INFORMATION_CLASS.TokenUser,
             tokenBuffer,
             returnLength,
@@ -126,10 +127,10 @@ namespace EventSnsWrapper.Utils
         /// </summary>
         public void Dispose()
         {
-            // Dispose leaves TokenBuffer unchanged, so calling it twice would free the same buffer
-            // twice.
+            // TokenBuffer is cleared once freed, so a second call frees nothing.
             if (TokenBuffer != IntPtr.Zero)
                 Marshal.FreeHGlobal(TokenBuffer);
+            TokenBuffer = IntPtr.Zero;
 
         }
     }

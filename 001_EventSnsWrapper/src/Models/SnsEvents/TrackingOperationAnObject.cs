@@ -3,8 +3,7 @@ using EventSnsWrapper.Abstractions;
 namespace EventSnsWrapper.Models.SnsEvents
 {
     /// <summary>
-    /// Event for tracking an operation on an object; it shares its event code with
-    /// StoppedAppUnderRule.
+    /// Event for tracking an operation on an object; the operation goes in the Action slot.
     /// </summary>
     public class TrackingOperationAnObject : ISnsEvent
     {
@@ -12,7 +11,7 @@ namespace EventSnsWrapper.Models.SnsEvents
 
         public string[] Parameters { get; }
 
-        public uint EventType => 0x4000006F;
+        public uint EventType => 0x4000006E;
 
         public TrackingOperationAnObject(string path, string hash, string session, string operation, string objectName)
         {
