@@ -1,6 +1,6 @@
 using Microsoft.Extensions.Logging;
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Linq;
 
 namespace SwsCommon.Extensions
@@ -11,9 +11,9 @@ namespace SwsCommon.Extensions
     public static class LoggerExtension
     {
         /// <summary>
-        /// One stored error per class name, shared by all loggers.
+        /// One stored error per class name, shared by all loggers and their threads.
         /// </summary>
-        private static Dictionary<string, Exception> exceptionsDictionary = new Dictionary<string, Exception>();
+        private static ConcurrentDictionary<string, Exception> exceptionsDictionary = new ConcurrentDictionary<string, Exception>();
 
         /// <summary>
         /// Log single error
@@ -35,10 +35,9 @@ namespace SwsCommon.Extensions
             string k = GetMethodName(exception);
 
             // No frames gives no key, and the error is never logged.
-            if (!string.IsNullOrEmpty(k) && !exceptionsDictionary.Keys.Contains(k))
+            if (!string.IsNullOrEmpty(k) && exceptionsDictionary.TryAdd(k, exception))
             {
                 logMessage = logMessage ?? exception?.Message;
-                exceptionsDictionary?.Add(k, exception);
                 logger.LogError(exception, logMessage);
             }
         }
@@ -61,7 +60,7 @@ namespace SwsCommon.Extensions
                 // name; removal lets that class log again.
                 if (methodNameCall != null)
                 {
-                    var isRemove = exceptionsDictionary.Remove(methodNameCall);
+                    var isRemove = exceptionsDictionary.TryRemove(methodNameCall, out _);
 
                     if (logMessage != null && isRemove)
                     {
@@ -79,7 +78,7 @@ namespace SwsCommon.Extensions
         private static string GetMethodName(Exception exception)
         {
             var stackTrace = new System.Diagnostics.StackTrace(exception).GetFrames();
-            var stackFrame = stackTrace?.Last();
+            var stackFrame = stackTrace?.LastOrDefault();
 
             return stackFrame?.GetMethod()?.DeclaringType?.Name;
         }
