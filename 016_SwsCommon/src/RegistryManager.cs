@@ -371,7 +371,7 @@ namespace SwsCommon.Utils
 
     /// <summary>
     /// Copies the SAND path from the Local Protection proxy key into the Update Client proxy key.
-    /// No try/catch here, so registry errors propagate, and the opened keys are not closed.
+    /// No try/catch here, so registry errors propagate; each opened key is closed once read.
     /// </summary>
     bool IServiceRegistryManager.RegisterUpdateComponent()
     {
@@ -379,6 +379,7 @@ namespace SwsCommon.Utils
         .OpenSubKey(@"SOFTWARE\Security Code\Secret Net Studio\Client\Local Protection\Agent Proxy");
       
       var sandUpdaterConfigPath = rk1?.GetValue("SAND") as string;
+      rk1?.Close();
       if (sandUpdaterConfigPath == null)
         return false;
       
@@ -387,7 +388,9 @@ namespace SwsCommon.Utils
       
       rk2?.SetValue("SAND", sandUpdaterConfigPath);
       // Succeeds only if the value reads back identical; false when the target key is missing.
-      return (rk2?.GetValue("SAND") is string newRes) && newRes == sandUpdaterConfigPath;
+      var res = (rk2?.GetValue("SAND") is string newRes) && newRes == sandUpdaterConfigPath;
+      rk2?.Close();
+      return res;
     }
 
     bool IServiceRegistryManager.UnregisterUpdateComponent()
@@ -396,7 +399,9 @@ namespace SwsCommon.Utils
         .OpenSubKey(@"SOFTWARE\Security Code\Secret Net Studio\Client\Update Client\Agent Proxy", true);
       rk?.DeleteValue("SAND", false);
       // A missing key gives null == null, so this returns true.
-      return rk?.GetValue("SAND") == null;
+      var res = rk?.GetValue("SAND") == null;
+      rk?.Close();
+      return res;
     }
   }
 }

@@ -80,7 +80,9 @@ namespace SwsCommon
                     $"Call 'NativeMethods.CreateProcess' (from {callingMethod}) with error: {exWinIo.Message}");
             }
 
-
+            // Only the ids go back, so both handles are closed here.
+            CloseHandle(pInfo.hThread, callingMethod);
+            CloseHandle(pInfo.hProcess, callingMethod);
             return (pInfo.dwProcessId, pInfo.dwThreadId);
         }
 
@@ -186,6 +188,8 @@ namespace SwsCommon
             }
             CloseHandle(userToken, nameof(CreateProcessInSession));
             CloseHandle(activeSessionTokenRaw, nameof(CreateProcessInSession));
+            CloseHandle(pInfo.hThread, nameof(CreateProcessInSession));
+            CloseHandle(pInfo.hProcess, nameof(CreateProcessInSession));
 
             return (pInfo.dwProcessId, pInfo.dwThreadId);
         }
@@ -403,7 +407,7 @@ namespace SwsCommon
 
         public static bool CheckKeyRegistryIsSymbolicLink(string linkRegistry)
         {
-            Microsoft.Win32.SafeHandles.SafeRegistryHandle keyHandle;
+            Microsoft.Win32.SafeHandles.SafeRegistryHandle keyHandle = null;
             uint bufferLength = 0x2710;
 
             IntPtr bufferPointer = Marshal.AllocHGlobal((int)bufferLength);
@@ -445,6 +449,7 @@ namespace SwsCommon
             }
             finally
             {
+                keyHandle?.Dispose();
                 Marshal.FreeHGlobal(bufferPointer);
             }
             
@@ -474,6 +479,7 @@ namespace SwsCommon
                         linkRegistry, Vanara.PInvoke.AdvApi32.RegOpenOptions.REG_OPTION_OPEN_LINK,
                         Vanara.PInvoke.AdvApi32.REGSAM.KEY_ALL_ACCESS, out keyHandle) == NativeMethods.ERROR_SUCCESS)
                 {
+                    using var openedKey = keyHandle;
                     // The link value is deleted first. After that, ZwDeleteKey removes the key
                     // opened with REG_OPTION_OPEN_LINK, which is the link key and not its target.
                     // If the value delete fails, the key is left in place and an exception is
@@ -486,12 +492,12 @@ namespace SwsCommon
                         result = NativeMethods.ZwDeleteKey(keyHandle.DangerousGetHandle());
                         if (result != NativeMethods.ERROR_SUCCESS)
                         {
-                            throw new Win32Exception(Marshal.GetLastWin32Error());
+                            throw new Win32Exception((int)NTStatus.RtlNtStatusToDosError((int)(uint)result));
                         }
                     }
                     else
                     {
-                        throw new Win32Exception(Marshal.GetLastWin32Error());
+                        throw new Win32Exception((int)(uint)result);
                     }
 
                 }
