@@ -15,10 +15,9 @@ namespace StateNotifierForSns
         public const string ComponentStateName = "ComponentStatus";
         public const string KnowledgeBaseInfo = "KnowledgeBaseInfo";
         /// <summary>
-        /// Static, so it is shared by every instance: disposing any one instance stops the polling
-        /// thread of all of them.
+        /// Each instance has its own, so disposing one stops only its own polling thread.
         /// </summary>
-        private static volatile bool _isStopSnesNotifyThread = false;
+        private volatile bool _isStopSnesNotifyThread = false;
         private readonly IEventAdapter _eventAdapter;
         private readonly IServiceRegistryManager _registryManager;
         private readonly ILogger _logger ;
@@ -80,10 +79,10 @@ namespace StateNotifierForSns
                 {
                     if (!SandboxConfiguration.IsEqual(configurationSnsNotified, configuration))
                     {
-                        // The snapshot is copied before the event is sent. If the send throws,
-                        // that change is not sent again on later passes.
-                        configurationSnsNotified.CopyConfig(configuration);
+                        // The snapshot is copied after the event is sent. If the send throws,
+                        // that change is sent again on the next pass.
                         _eventAdapter.NotifyConfigChanged(StateNotifierForSns.ConfigurationSettingsName);
+                        configurationSnsNotified.CopyConfig(configuration);
                     }
                 }
                 catch (System.Exception e)
@@ -95,8 +94,8 @@ namespace StateNotifierForSns
                 {
                     if (!SandboxComponentStatus.IsEqual(componentStatusSnsNotified, componentStatus))
                     {
-                        componentStatusSnsNotified.CopyState(componentStatus);
                         _eventAdapter.NotifyStateChanged(ComponentStateName);
+                        componentStatusSnsNotified.CopyState(componentStatus);
                     }
                 }
                 catch (Exception e)
@@ -108,8 +107,8 @@ namespace StateNotifierForSns
                 {
                     if (!SandboxKbInfo.IsEqual(kbInfoSnsNotified, kbInfo))
                     {
-                        kbInfoSnsNotified.CopyInfo(kbInfo);
                         _eventAdapter.NotifyStateChanged(KnowledgeBaseInfo);
+                        kbInfoSnsNotified.CopyInfo(kbInfo);
                     }
                 }
                 catch (Exception e)
