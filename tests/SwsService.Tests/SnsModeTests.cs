@@ -3,6 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using EventSnsWrapper.Models;
+using EventSnsWrapper.Models.SnsEvents;
+using EventSnsWrapper.Utils;
 using StateNotifierForSns;
 using SwsCommon.DataContracts;
 using SwsCommon.Interfaces;
@@ -98,6 +101,25 @@ namespace SwsService.Tests
             });
 
             Assert.NotNull(SnsFixture.Record(count, "WriteEvent", "id=0x4000006B"));
+        }
+
+        /// <summary>
+        /// A deregistered source is not used again: the next event registers the default source anew.
+        /// </summary>
+        [Fact]
+        public async Task AnEventAfterTheSourceIsDeregisteredGoesToSns()
+        {
+            var adapter = _service.Hoster.GetEventAdapter();
+            Assert.True(adapter.DeregisterEventSource());
+
+            Assert.True(await adapter.WriteEvent(EventState.InExecution, IntPtr.Zero, new DetectionStartApp("tool.exe", "hash")));
+        }
+
+        [Fact]
+        public void TheUserSidDisposedTwiceIsFreedOnce()
+        {
+            using (var userSid = new UserSidContainer())
+                userSid.Dispose();
         }
 
         [Fact]
