@@ -36,7 +36,7 @@ namespace ElreRex
                 }
 
                 // Grant full control of the key to the current user.
-                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keySetupAccess, Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.ChangePermissions))
+                using (var key = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(keySetupAccess, Microsoft.Win32.RegistryKeyPermissionCheck.ReadWriteSubTree, RegistryRights.ChangePermissions | RegistryRights.TakeOwnership))
                 {
                     if (key != null)
                     {
