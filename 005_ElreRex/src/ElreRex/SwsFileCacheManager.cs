@@ -91,14 +91,11 @@ namespace ElreRex
 
                 foreach (var innerDir in innerDirs)
                 {
-                    // Links are removed without recursing, so their targets are left alone.
+                    // Links are removed without recursing, so their targets are left alone. Their
+                    // ACL is not written, as that goes through to the target; the full control on
+                    // the parent, granted above, lets the link be deleted.
                     if (SwsCommon.SwsNative.CheckFileOrDirIsSymbolicLink(innerDir))
                     {
-                        dirSecurity = new DirectorySecurity();
-                        dirSecurity.SetOwner(ntAccount);
-                        Directory.SetAccessControl(innerDir, dirSecurity);
-                        dirSecurity.AddAccessRule(rule);
-                        Directory.SetAccessControl(innerDir, dirSecurity);
                         File.SetAttributes(innerDir, FileAttributes.Normal);
 
                         // Non-recursive; fails if the link directory is not empty.
