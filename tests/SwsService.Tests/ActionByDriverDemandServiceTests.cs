@@ -29,6 +29,13 @@ namespace SwsService.Tests
             }
         }
 
+        private class FailingReceiver : IReceiverAltalixDriverDemands
+        {
+            public Func<int> Answer;
+
+            public int OnRecieveAltalixDriverDemands(SendAltalixDriverDemandsRequest sendAltalixDriverDemandsRequest) => Answer();
+        }
+
         /// <summary>
         /// The subscriber's feedback service, at the address that the service sends to.
         /// </summary>
@@ -73,6 +80,23 @@ namespace SwsService.Tests
         {
             Assert.Equal(-500, Demands.SubscribeForSwsDriverDemands(new SubscribeForSwsDriverDemandsRequest()).ErrorCode);
             Assert.False(Demands.CheckSubscriptionForSwsDriverDemands(new CheckSubscriptionForSwsDriverDemandsRequest()).IsAlive);
+        }
+
+        [Fact]
+        public void ASubscriberWhoseReceiverFailsIsNotSubscribed()
+        {
+            foreach (var answer in new Func<int>[] { () => 1, () => throw new InvalidOperationException("busy") })
+            {
+                var host = HostFeedbackService(new FailingReceiver { Answer = answer });
+                try
+                {
+                    Assert.Equal(-500, Demands.SubscribeForSwsDriverDemands(new SubscribeForSwsDriverDemandsRequest()).ErrorCode);
+                }
+                finally
+                {
+                    host.Close();
+                }
+            }
         }
 
         [Fact]

@@ -39,18 +39,18 @@ namespace GarsaLia
                 return sendAltalixDriverDemandsResponse;
             }
 
-            // Any receiver exception is swallowed and its int result is dropped, so the client
-            // gets the default response either way.
+            // The receiver's int result is the error code; an exception from it is reported as -1.
             try
             {
-              _receiverAltalixDriverDemands.OnRecieveAltalixDriverDemands(sendAltalixDriverDemandsRequest);
+              sendAltalixDriverDemandsResponse.ErrorCode = _receiverAltalixDriverDemands.OnRecieveAltalixDriverDemands(sendAltalixDriverDemandsRequest);
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
+                sendAltalixDriverDemandsResponse.ErrorCode        = -1;
+                sendAltalixDriverDemandsResponse.ErrorDescription = ex.Message;
             }
           
-            // The response is new and left unset, so the caller cannot tell delivery from failure.
             return sendAltalixDriverDemandsResponse;
         }
     }
