@@ -54,6 +54,7 @@ namespace SwsWcfServices.Tests
             var terminate = Task.Run(() => _sessions.TerminateSession(new TerminateSessionRequest { SessionId = started.SessionId, LogonId = LogonId }));
             Assert.True(terminate.Wait(TimeSpan.FromSeconds(30)), "TerminateSession did not return");
             Assert.Equal(0, terminate.Result.ErrorCode);
+            Assert.Throws<SwsInvalidArgumentException>(() => _sessions.TerminateSession(new TerminateSessionRequest { SessionId = started.SessionId, LogonId = LogonId }));
 
             Assert.Equal(SwsSessionsStates.Stopped, Assert.Single(SessionsOfLogon(LogonId)).State);
             Assert.NotNull(_logs.GetDbSessionDetails(started.SessionId).DateTimeEndUTC);
@@ -89,8 +90,25 @@ namespace SwsWcfServices.Tests
             var started = StartSession(Path.GetTempFileName());
 
             Assert.Throws<SwsInvalidArgumentException>(() => _sessions.TerminateSession(new TerminateSessionRequest { SessionId = started.SessionId, LogonId = LogonId + 1 }));
+            Assert.Equal(SwsSessionsStates.Started, Assert.Single(SessionsOfLogon(LogonId)).State);
             Assert.Throws<SwsInvalidArgumentException>(() => _sessions.RunExecutableInNewSession(new RunExecutableInNewSessionRequest { ExecutablePath = "" }, NullLogger.Instance));
             Assert.Null(_logs.GetDbSessionDetails(started.SessionId).DateTimeEndUTC);
+        }
+
+        [SkippableFact]
+        public void AnAlertOfAnUnknownSessionIsStoredWithTheRestOfItsBatch()
+        {
+            var started = StartSession(Path.GetTempFileName());
+
+            _sessions.ProcessNewEventsInSessions(new[]
+            {
+                new SwsEventOfSession { dwSessionId = started.SessionId + 1, bAction = 3 },
+                new SwsEventOfSession { dwSessionId = started.SessionId, bAction = 2 },
+            }, NullLogger.Instance);
+
+            var events = _logs.GetDbEventsRange(out _, null, 0, 10).Select(e => (SwsEventTypes)e.EventType).ToArray();
+            Assert.Contains(SwsEventTypes.EvAlerted, events);
+            Assert.Contains(SwsEventTypes.EvBlocked, events);
         }
     }
 }

@@ -118,7 +118,7 @@ namespace SwsWcfServices.DriverLayerClients
 							uint sessionLogonId = 0;
 							lock (SwsSessionsDriverLayerCollectionLocker)
 							{
-								sessionLogonId = SwsSessionsDriverLayerCollection.FirstOrDefault(x => x.Value.SwsSession.Id == record.dwSessionId).Value.SwsSession.LogonId;
+								sessionLogonId = SwsSessionsDriverLayerCollection.FirstOrDefault(x => x.Value.SwsSession.Id == record.dwSessionId).Value?.SwsSession.LogonId ?? 0;
 							}
 
 							try
@@ -430,7 +430,7 @@ namespace SwsWcfServices.DriverLayerClients
 			{
 				TrackId = runExecutableInNewSessionRequest.TrackId,
 				DateTimeUTC = currentTimeDateTime,
-				EventType = disabledAnalysis < 1 ? SwsEventTypes.InSessionIsAlreadyRunningMessageFormat : SwsEventTypes.SessionStartingMessageFormat,
+				EventType = disabledAnalysis < 1 ? SwsEventTypes.SessionStartingMessageFormat : SwsEventTypes.InSessionIsAlreadyRunningMessageFormat,
 				MessageParameters = JsonConvert.SerializeObject(new MessageTable().GetTable(runExecutableInNewSessionRequest), Formatting.Indented)
 			};
 
@@ -478,7 +478,8 @@ namespace SwsWcfServices.DriverLayerClients
 				if (SwsSessionsDriverLayerCollection.TryGetValue(terminateSessionRequest.SessionId, out var swsSessionDriverLayer))
 				{
 					sessionHandles = swsSessionDriverLayer.SessionHandles;
-					swsSessionDriverLayer.SwsSession.State = SwsSessionsStates.Terminating;
+					if (sessionHandles != null && swsSessionDriverLayer.SwsSession.LogonId == terminateSessionRequest.LogonId)
+						swsSessionDriverLayer.SwsSession.State = SwsSessionsStates.Terminating;
 
 					trackId = swsSessionDriverLayer.SwsSession.TrackId;
 					session = swsSessionDriverLayer.SwsSession;
