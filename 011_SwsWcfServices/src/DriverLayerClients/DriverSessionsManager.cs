@@ -36,7 +36,7 @@ namespace SwsWcfServices.DriverLayerClients
 
         private void RestoreSessionsFromDb(ISwsDbLogs swsDbLogs, ILogger loggerforWriteWarnings)
         {
-            DBModels.DbSession[] dbRestoreSessionsList = swsDbLogs.GetDbSessionsRange(out _, new DBModels.DbSessionFilter(), 0, 10);
+            DBModels.DbSession[] dbRestoreSessionsList = swsDbLogs.GetDbSessionsRange(out _, new DBModels.DbSessionFilter(), 0, int.MaxValue);
             foreach(DBModels.DbSession dbSwsSession in dbRestoreSessionsList)
             {
                 SwsCommon.DataContracts.SwsSession restoredSwsSession = Mappers.DbModelToWcfMapper.Map<SwsCommon.DataContracts.SwsSession>(dbSwsSession);
@@ -199,6 +199,12 @@ namespace SwsWcfServices.DriverLayerClients
             }
             catch (Exception)
             {
+                lock (SwsSessionsDriverLayerCollectionLocker)
+                {
+                    // a session whose wait task runs is ended by that task, which reads its entry
+                    if (SwsSessionsDriverLayerCollection.TryGetValue(preparedSwsSession.Id, out var failedSession) && failedSession.SessionHandles == null)
+                        SwsSessionsDriverLayerCollection.Remove(preparedSwsSession.Id);
+                }
                 if (hSessionProxyProcess != IntPtr.Zero)
                 {
                     try
