@@ -97,7 +97,13 @@ namespace SwsWcfServices
                                      src => src.DateTimeStartUTC))
                       .ForMember(dest => dest.DateTimeEndUTC,
                                  opt => opt.ConvertUsing<UnixTimeNullableToDateTimeOffsetNullableConverter, long?>(
-                                     src => src.DateTimeEndUTC));
+                                     src => src.DateTimeEndUTC))
+                      .ForMember(dest => dest.ExtendedProperties,
+                                 opt => opt.ConvertUsing<JsonStringToSwsSessionExtendedPropertiesConverter, string>(
+                                     src => src.ExtendedProperties))
+                      .ForMember(dest => dest.BehaviourState,
+                                 opt => opt.ConvertUsing<JsonStringToSwsSessionBehaviourStateConverter, string>(
+                                     src => src.BehaviourState));
                 
 
                 // Lists
@@ -209,6 +215,31 @@ namespace SwsWcfServices
             public string Convert(BehaviourStateBase source, ResolutionContext context)
             {
                 return JsonConvert.SerializeObject(source);
+            }
+
+            #endregion
+        }
+
+        public class JsonStringToSwsSessionExtendedPropertiesConverter : IValueConverter<string, SwsSessionExtendedProperties>
+        {
+            #region Implementation of IValueConverter<in string,out SwsSessionExtendedProperties>
+
+            public SwsSessionExtendedProperties Convert(string source, ResolutionContext context)
+            {
+                // A database null, like the string "null", gives null.
+                return source == null ? null : JsonConvert.DeserializeObject<SwsSessionExtendedProperties>(source);
+            }
+
+            #endregion
+        }
+
+        public class JsonStringToSwsSessionBehaviourStateConverter : IValueConverter<string, BehaviourStateBase>
+        {
+            #region Implementation of IValueConverter<in string,out BehaviourStateBase>
+
+            public BehaviourStateBase Convert(string source, ResolutionContext context)
+            {
+                return source == null ? null : JsonConvert.DeserializeObject<BehaviourStateBase>(source);
             }
 
             #endregion
