@@ -36,7 +36,7 @@ namespace SwsWcfServices
             _dbLogs = dbLogs;
         }
 
-        public SwsDbRulesWrapper()
+        public SwsDbRulesWrapper() : this(new SwsDbLogsWrapper())
         {
         }
 
@@ -230,7 +230,7 @@ namespace SwsWcfServices
                 // a second group.
                 if (dbRules.RuleGroups.Where(r => r.GroupName == ruleGroupName).Any())
                     throw new SwsDbRulesException(
-                        "Group for rules with name with value [ruleGroupName] already exists");
+                        $"Group for rules with name with value [{ruleGroupName}] already exists");
                 var ruleGroup = dbRules.RuleGroups.Add(new DbRuleGroup {GroupName = ruleGroupName});
                 dbRules.SaveChanges();
                 return ruleGroup.Id;

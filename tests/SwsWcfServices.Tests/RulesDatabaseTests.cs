@@ -59,6 +59,10 @@ namespace SwsWcfServices.Tests
             Assert.Equal(1, total);
             Assert.Equal((int)SwsEventTypes.SWS_NM_WEB_RULE_CHANGED, audit[0].EventType);
             Assert.Contains("= 7", audit[0].MessageParameters);
+
+            new SwsDbRulesWrapper().SaveRulesByRuleGroup(groupId, new[] { Rule(0, @"C:\Temp", 9) }, 10);
+            _logs.GetDbEventsRange(out total, null, 0, 10);
+            Assert.Equal(2, total);
         }
 
         [SkippableFact]
