@@ -53,6 +53,7 @@ namespace SwsWcfServices
                 }
                 foreach (var grayList in dbRuleContext.DbGraysLists)
                 {
+                    grayList.ContainerId = SwsContainerInfo.ContainerId;
                     swsContext.DbGrayListRecords.Add(grayList);
                 }
 
