@@ -7,6 +7,7 @@ using System.ServiceModel;
 using SwsCommon;
 using SwsCommon.DataContracts;
 using SwsCommon.Interfaces;
+using SwsConstantsCLI;
 using SwsWcfServices.DataContracts;
 using SwsWcfServices.DBModels;
 using SwsWcfServices.InternalInterfaces;
@@ -47,6 +48,10 @@ namespace SwsWcfServices
                     // CreateFromSignedFile throws for unsigned files; the empty catch below turns
                     // that into "not a vendor program" and blocking proceeds.
                     var certificate = new X509Certificate2(X509Certificate.CreateFromSignedFile(executablePath));
+                    // The file's own signature is verified too: a signature block copied onto a
+                    // changed file does not verify, and the program is blocked.
+                    var fileTrust = new SwsExeTrustLevelItem { wszExecutablePath = executablePath };
+                    SwsNative.WinVerifyTrustWrapper(fileTrust);
                     bool isChainValid;
                     using (var chain = new X509Chain())
                     {
@@ -54,12 +59,14 @@ namespace SwsWcfServices
                         // a network failure can make the chain invalid and the file gets blocked.
                         isChainValid = chain.Build(certificate);
                     }
-                    // Plain substring tests on the subject; the checks are alternatives, so any
-                    // one match together with a valid chain is enough.
-                    if (isChainValid && (certificate.Subject.Contains("Example Vendor") 
-                        || certificate.Subject.Contains("Example Vendor LLC") 
-                        || certificate.Subject.Contains("OOO \"\"Sample Labs\"\"") 
-                        || certificate.Subject.Contains("ООО \"\"ОБРАЗЦОВЫЕ ЛАБОРАТОРИИ\"\""))) 
+                    // The signer's name (the subject's common name, unquoted) must equal one of the
+                    // vendor's names; any one match together with a verified file and a valid chain
+                    // is enough.
+                    var signerName = certificate.GetNameInfo(X509NameType.SimpleName, false);
+                    if (isChainValid && fileTrust.TrustLevel == SwsTrustLevels.Trusted && (signerName == "Example Vendor" 
+                        || signerName == "Example Vendor LLC" 
+                        || signerName == "OOO \"Sample Labs\"" 
+                        || signerName == "ООО \"ОБРАЗЦОВЫЕ ЛАБОРАТОРИИ\"")) 
                         isCyrelioProgram = true;
                 }
                 catch
