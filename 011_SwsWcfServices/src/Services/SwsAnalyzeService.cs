@@ -108,30 +108,37 @@ namespace SwsWcfServices.Services
                 }
                 else
                 {
-                    var dateTimeBegin = DateTimeOffset.UtcNow;
-                    var dateTimeBeginUnixTimeMilliseconds = dateTimeBegin.ToUnixTimeMilliseconds();
-                    var newTrackId = _swsDbLogs.AddDbTrack(
-                        new DbTrack
-                        {
-                            DateTimeBeginUTC = dateTimeBeginUnixTimeMilliseconds
-                        });
-                    fileData.TrackId = newTrackId;
-
-                    var messageTable = new MessageTable().GetTable(fileData);
-                    messageTable.Parameters.Add(ParameterType.ProgramHash, _swsFileHasher.GetStringHash(fileData.wszExecutablePath));
-                    
-                    var requestInfoEvent = new SwsEvent
+                    try
                     {
-                        DateTimeUTC = dateTimeBegin,
-                        TrackId = newTrackId,
-                        EventType = SwsEventTypes.GetVerificationRequestFromDriver,
-                        MessageParameters = JsonConvert.SerializeObject(messageTable, Formatting.Indented)
-                    };
-                    var requestInfoEventDb = Mappers.WcfToDbModelMapper.Map<DbEvent>(requestInfoEvent);
-                    _swsDbLogs.AddDbEvent(requestInfoEventDb);
+                        var dateTimeBegin = DateTimeOffset.UtcNow;
+                        var dateTimeBeginUnixTimeMilliseconds = dateTimeBegin.ToUnixTimeMilliseconds();
+                        var newTrackId = _swsDbLogs.AddDbTrack(
+                            new DbTrack
+                            {
+                                DateTimeBeginUTC = dateTimeBeginUnixTimeMilliseconds
+                            });
+                        fileData.TrackId = newTrackId;
 
-                    _queueSwsExeTrustLevelItems.Enqueue(fileData);
-                    _eventAddNewFilesCheck.Set();
+                        var messageTable = new MessageTable().GetTable(fileData);
+                        messageTable.Parameters.Add(ParameterType.ProgramHash, _swsFileHasher.GetStringHash(fileData.wszExecutablePath));
+                    
+                        var requestInfoEvent = new SwsEvent
+                        {
+                            DateTimeUTC = dateTimeBegin,
+                            TrackId = newTrackId,
+                            EventType = SwsEventTypes.GetVerificationRequestFromDriver,
+                            MessageParameters = JsonConvert.SerializeObject(messageTable, Formatting.Indented)
+                        };
+                        var requestInfoEventDb = Mappers.WcfToDbModelMapper.Map<DbEvent>(requestInfoEvent);
+                        _swsDbLogs.AddDbEvent(requestInfoEventDb);
+
+                        _queueSwsExeTrustLevelItems.Enqueue(fileData);
+                        _eventAddNewFilesCheck.Set();
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.LogError(ex, string.Empty);
+                    }
                 }
 
                 if (_token.IsCancellationRequested)
@@ -147,7 +154,6 @@ namespace SwsWcfServices.Services
             #region Add
             while (_eventAddNewFilesCheck.WaitOne())
             {
-                uint? containerId = null;
                 List<Task> tasks = new List<Task>();
                 if (_token.IsCancellationRequested)
                 {
@@ -169,48 +175,57 @@ namespace SwsWcfServices.Services
 
                     Task t = Task.Run(() =>
                     {
-                        if (!_registryManager.GetAutoTrustCheckState())
+                        // Each program has its own container id: the tasks of one batch run side by side.
+                        uint? containerId = null;
+                        try
                         {
-                            var fileHash = _swsFileHasher.CalculateHashForFile(exeItem.wszExecutablePath);
-                            var accessListType = _swsAccessListsManager.CheckExistProgramInAccessList(fileHash.HashValue);
-                            if (accessListType == SwsAccessListTypes.Isolate)
+                            if (!_registryManager.GetAutoTrustCheckState())
                             {
-                                exeItem.TrustLevel = SwsTrustLevels.UntrustedInIsolateList;
+                                var fileHash = _swsFileHasher.CalculateHashForFile(exeItem.wszExecutablePath);
+                                var accessListType = _swsAccessListsManager.CheckExistProgramInAccessList(fileHash.HashValue);
+                                if (accessListType == SwsAccessListTypes.Isolate)
+                                {
+                                    exeItem.TrustLevel = SwsTrustLevels.UntrustedInIsolateList;
+                                }
+                                else
+                                {
+                                    exeItem.TrustLevel = SwsTrustLevels.NotUntrustedByAutoTrustCheck;
+                                }
+                                ProcessExecutableWithTrustLevel(exeItem, containerId);
                             }
                             else
                             {
-                                exeItem.TrustLevel = SwsTrustLevels.NotUntrustedByAutoTrustCheck;
+                                var fileHash = _swsFileHasher.CalculateHashForFile(exeItem.wszExecutablePath);
+                                var accessListType = _swsAccessListsManager.CheckExistProgramInAccessList(fileHash.HashValue);
+
+                                SwsNative.WinVerifyTrustWrapper(exeItem);
+
+                                var isTrustedByOs = exeItem.TrustLevel == SwsTrustLevels.Trusted;
+                                switch (accessListType)
+                                {
+                                    case SwsAccessListTypes.WhiteList:
+                                        exeItem.TrustLevel = SwsTrustLevels.NotUntrustedByAutoTrustCheck;
+                                        break;
+                                    case SwsAccessListTypes.Isolate:
+                                        exeItem.TrustLevel = SwsTrustLevels.UntrustedInIsolateList;
+                                        break;
+                                    default:
+                                        if (accessListType == SwsAccessListTypes.GrayList && !isTrustedByOs)
+                                        {
+                                            exeItem.TrustLevel = SwsTrustLevels.GrayList;
+                                            var recordId = _swsAccessListsManager.GetRecordContainerIdFromGrayList(fileHash.HashValue);
+                                            containerId = recordId;
+                                        }
+
+                                        break;
+                                }
+
+                                ProcessExecutableWithTrustLevel(exeItem, containerId);
                             }
-                            ProcessExecutableWithTrustLevel(exeItem, containerId);
                         }
-                        else
+                        catch (Exception ex)
                         {
-                            var fileHash = _swsFileHasher.CalculateHashForFile(exeItem.wszExecutablePath);
-                            var accessListType = _swsAccessListsManager.CheckExistProgramInAccessList(fileHash.HashValue);
-
-                            SwsNative.WinVerifyTrustWrapper(exeItem);
-
-                            var isTrustedByOs = exeItem.TrustLevel == SwsTrustLevels.Trusted;
-                            switch (accessListType)
-                            {
-                                case SwsAccessListTypes.WhiteList:
-                                    exeItem.TrustLevel = SwsTrustLevels.NotUntrustedByAutoTrustCheck;
-                                    break;
-                                case SwsAccessListTypes.Isolate:
-                                    exeItem.TrustLevel = SwsTrustLevels.UntrustedInIsolateList;
-                                    break;
-                                default:
-                                    if (accessListType == SwsAccessListTypes.GrayList && !isTrustedByOs)
-                                    {
-                                        exeItem.TrustLevel = SwsTrustLevels.GrayList;
-                                        var recordId = _swsAccessListsManager.GetRecordContainerIdFromGrayList(fileHash.HashValue);
-                                        containerId = recordId;
-                                    }
-
-                                    break;
-                            }
-
-                            ProcessExecutableWithTrustLevel(exeItem, containerId);
+                            Logger.LogError(ex, string.Empty);
                         }
                     });
                     tasks.Add(t);
@@ -303,13 +318,13 @@ namespace SwsWcfServices.Services
                         {
                             _driverAnalyzeManager.SendInfoAboutExeFile(swsExeTrustLevelItem);
                             Logger.LogInformation($"В драйвер отправлена инфа: RequestId: {swsExeTrustLevelItem.dwMessageId}, доверенность: {swsExeTrustLevelItem.TrustLevel} [файл: {swsExeTrustLevelItem.wszExecutablePath}]");
+                            analyzeResultEvent.EventType = SwsEventTypes.FinishVerificationUntrustedInIsolateProcessDetection;
                         }
                         catch (Exception ex)
                         {
                             analyzeResultEvent.EventType = SwsEventTypes.FinishVerificationErrorSendToDriver;
                             Logger.LogError(ex, string.Empty);
                         }
-                        analyzeResultEvent.EventType = SwsEventTypes.FinishVerificationUntrustedInIsolateProcessDetection;
                         analyzeResultEvent.DateTimeUTC = DateTimeOffset.UtcNow;
 
                         _swsDbLogs.AddDbEvent(Mappers.WcfToDbModelMapper.Map<DbEvent>(analyzeResultEvent));
@@ -334,13 +349,13 @@ namespace SwsWcfServices.Services
                         {
                             _driverAnalyzeManager.SendInfoAboutExeFile(swsExeTrustLevelItem);
                             Logger.LogInformation($"В драйвер отправлена инфа: RequestId: {swsExeTrustLevelItem.dwMessageId}, доверенность: {swsExeTrustLevelItem.TrustLevel} [файл: {swsExeTrustLevelItem.wszExecutablePath}]");
+                            analyzeResultEvent.EventType = SwsEventTypes.FinishVerificationTrustByAccessList;
                         }
                         catch (Exception ex)
                         {
                             analyzeResultEvent.EventType = SwsEventTypes.FinishVerificationErrorSendToDriver;
                             Logger.LogError(ex, string.Empty);
                         }
-                        analyzeResultEvent.EventType = SwsEventTypes.FinishVerificationTrustByAccessList;
                         analyzeResultEvent.DateTimeUTC = DateTimeOffset.UtcNow;
 
                         _swsDbLogs.AddDbEvent(Mappers.WcfToDbModelMapper.Map<DbEvent>(analyzeResultEvent));
@@ -368,8 +383,7 @@ namespace SwsWcfServices.Services
                             _swsDbLogs.AddDbEvent(Mappers.WcfToDbModelMapper.Map<DbEvent>(analyzeResultEvent));
                             Logger.LogError(runExecutableInNewSessionResponse.ErrorDescription, string.Empty);
                         }
-
-                        if (!_registryManager.IsUseSns())
+                        else if (!_registryManager.IsUseSns())
                         {
                             try
                             {
@@ -477,8 +491,7 @@ namespace SwsWcfServices.Services
                     _swsDbLogs.AddDbEvent(Mappers.WcfToDbModelMapper.Map<DbEvent>(runAsAdminEvent));
                     Logger.LogError(runExecutableInNewSessionResponse.ErrorDescription, string.Empty);
                 }
-
-                if (!_registryManager.IsUseSns())
+                else if (!_registryManager.IsUseSns())
                 {
                     try
                     {
@@ -531,11 +544,14 @@ namespace SwsWcfServices.Services
                         Logger.LogError(ex, "Cannot disabled Autoanalyze in time of call 'Dispose'");
                     }
                     _tokenSource.Cancel();
+                    _driverAnalyzeManager.SetCloseEventState(true);
                     _eventAddNewFilesCheck.Set();
 
                     Logger.LogInformation("Timer для периодической проверки файлов от драйвера остановлен");
                     _taskVerifyTrustForFile?.Wait();
                     _taskVerifyTrustForFile?.Dispose();
+                    // The polling task sets the event below, so it ends before the event is closed.
+                    _taskQueryDriver?.Wait();
 
                     _registryManager.DeleteContextOption(@"exefile\shell", "Sws");
 
