@@ -108,38 +108,44 @@ namespace SwsWcfServices.Converters
             Array.Clear(arr, 0, arr.Length);
             var pointer = Marshal.AllocHGlobal(length);
 
-            // Offset 0 holds the rule type id and offset 4 holds the session id.
-            var bytes = BitConverter.GetBytes(swsRule.dwRuleTypeId);
-            Marshal.Copy(bytes, 0, pointer, bytes.Length);
-            bytes = BitConverter.GetBytes(swsRule.dwSessionId);
-            Marshal.Copy(bytes, 0, pointer + 4, bytes.Length);
-
-
-            // Actions begin at offset 8; the layout reserves 64 bytes for them.
-            Marshal.Copy(swsRule.abActions, 0, pointer + 8, swsRule.abActions.Length);
-            // Each weight is written as 2 bytes starting at offset 72, so weight i lands at 72 +
-            // 2i.
-            for (var i = 0; i < swsRule.Weights.Length; i++)
+            try
             {
-                bytes = BitConverter.GetBytes(swsRule.Weights[i]);
-                Marshal.Copy(bytes, 0, pointer + 8 + 64 + i * 2, 2);
+                // Offset 0 holds the rule type id and offset 4 holds the session id.
+                var bytes = BitConverter.GetBytes(swsRule.dwRuleTypeId);
+                Marshal.Copy(bytes, 0, pointer, bytes.Length);
+                bytes = BitConverter.GetBytes(swsRule.dwSessionId);
+                Marshal.Copy(bytes, 0, pointer + 4, bytes.Length);
+
+
+                // Actions begin at offset 8; the layout reserves 64 bytes for them.
+                Marshal.Copy(swsRule.abActions, 0, pointer + 8, swsRule.abActions.Length);
+                // Each weight is written as 2 bytes starting at offset 72, so weight i lands at 72 +
+                // 2i.
+                for (var i = 0; i < swsRule.Weights.Length; i++)
+                {
+                    bytes = BitConverter.GetBytes(swsRule.Weights[i]);
+                    Marshal.Copy(bytes, 0, pointer + 8 + 64 + i * 2, 2);
+                }
+
+                // copy sub string:
+                var objectArray = new byte[0];
+
+                // The driver receives the name in upper case, starting at offset 200.
+                if (!string.IsNullOrEmpty(swsRule.wszObjectName))
+                    objectArray = Encoding.Unicode.GetBytes(swsRule.wszObjectName.ToUpper());
+                // Two zero bytes make the UTF-16 null terminator, even when the name is empty.
+                objectArray = objectArray.Append((byte) 0).ToArray();
+                objectArray = objectArray.Append((byte) 0).ToArray();
+                Marshal.Copy(objectArray, 0, pointer + 8 + 64 + 128, objectArray.Length);
+
+                // "memcpy" to created byte array
+                Marshal.Copy(pointer, arr, 0, length);
             }
-
-            // copy sub string:
-            var objectArray = new byte[0];
-
-            // The driver receives the name in upper case, starting at offset 200.
-            if (!string.IsNullOrEmpty(swsRule.wszObjectName))
-                objectArray = Encoding.Unicode.GetBytes(swsRule.wszObjectName.ToUpper());
-            // Two zero bytes make the UTF-16 null terminator, even when the name is empty.
-            objectArray = objectArray.Append((byte) 0).ToArray();
-            objectArray = objectArray.Append((byte) 0).ToArray();
-            Marshal.Copy(objectArray, 0, pointer + 8 + 64 + 128, objectArray.Length);
-
-            // "memcpy" to created byte array
-            Marshal.Copy(pointer, arr, 0, length);
-            // free unmanaged memory
-            Marshal.FreeHGlobal(pointer);
+            finally
+            {
+                // free unmanaged memory
+                Marshal.FreeHGlobal(pointer);
+            }
             return arr;
         }
 
