@@ -117,9 +117,7 @@ namespace EventSnsWrapper.Utils
         public UserSidContainer()
         {
             // UserSid points into TokenBuffer, so it must not be used after Dispose.
-            var (_UserSid, _TokenBuffer) = UserSidUtil.GetUserSidMarshalled();
-            UserSid = _UserSid!;
-            TokenBuffer = _TokenBuffer;
+            (UserSid, TokenBuffer) = UserSidUtil.GetUserSidMarshalled();
         }
 
         /// <summary>
