@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Windows.Data;
+using SwsConstantsCLI;
 using SwsEventsUI.Properties;
 
 namespace SwsEventsUI.Converters
@@ -16,18 +17,18 @@ namespace SwsEventsUI.Converters
             try
             {
                 // Обнуляем старший бит, которым кодируется успешность выполнения
-                var actionValue = ((byte)value) & 0b0111_1111;
+                var actionValue = (byte)value & SwsConstants.C_SWS_ACTION_MAX_VALUE;
                 switch (actionValue)
                 {
-                    case 0: // SBORKA_ALLOW = 0,
+                    case SwsConstants.C_SWS_ACTION_ALLOW:
                         return Resources.ActionAllowText; // "разрешено";
-                    case 1: // SBORKA_VIRTUALIZE = 1,
+                    case SwsConstants.C_SWS_ACTION_VIRTUALIZE:
                         return Resources.ActionVirtualizeText; // "виртуализовано";
-                    case 2: // SBORKA_DENY = 2,
+                    case SwsConstants.C_SWS_ACTION_DENY:
                         return Resources.ActionDenyText; // "запрещено";
-                    case 3: // SBORKA_TERMINATE = 3,
+                    case SwsConstants.C_SWS_ACTION_TERMINATE:
                         return Resources.ActionTerminateText; // "процесс будет завершён";
-                    case 4: // SBORKA_NOTIFY = 4
+                    case SwsConstants.C_SWS_ACTION_NOTIFY:
                         return Resources.ActionNotifyText; // "требуется согласование";
                     // Codes above 4 have no text and show as blank.
                     default:
