@@ -546,7 +546,7 @@ namespace SwsEventsUI.ViewModels
 
         private void OnOpenRecordInfoMethod()
         {
-            var oneRuleViewModel = new OneSwsEventOfSessionViewModel(SelectedSwsEventOfSession);
+            var oneEventViewModel = new OneSwsEventOfSessionViewModel(SelectedSwsEventOfSession);
         }
     }
 }
