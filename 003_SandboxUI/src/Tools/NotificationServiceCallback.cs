@@ -1,6 +1,7 @@
 using DesktopNotifications;
 using Microsoft.Toolkit.Uwp.Notifications;
 using SandboxUI.Properties;
+using SwsConstantsCLI;
 using SwsWcfClients.SwsNotificationServiceReference;
 using System;
 using System.IO;
@@ -28,20 +29,20 @@ namespace SandboxUI.Tools
         {
             var text = string.Empty;
 
-            // Bit 0x80 is masked off before comparing, so an action with that bit set still
-            // matches 2 or 3; any other action value returns without showing a toast.
-            if ((alertMessage.Action & ~0x80) == 2)
+            // The monitor bit is masked off before comparing, so a monitored deny or terminate
+            // still matches; any other action value returns without showing a toast.
+            if ((alertMessage.Action & ~SwsConstants.C_SWS_ACTION_FLAG_MONITOR) == SwsConstants.C_SWS_ACTION_DENY)
                 text = Resources.AccessDeniedByRuleMessage;
-            else if ((alertMessage.Action & ~0x80) == 3)
+            else if ((alertMessage.Action & ~SwsConstants.C_SWS_ACTION_FLAG_MONITOR) == SwsConstants.C_SWS_ACTION_TERMINATE)
                 text = Resources.ProcessTerminatedByRuleMessage;
             else
                 return;
 
             string alertObjName = alertMessage.ObjectName;
-            // Only rules of type 131072 get their object name rewritten, and only when the name is
+            // Only network rules get their object name rewritten, and only when the name is
             // non-empty.
             if (!string.IsNullOrEmpty(alertObjName)
-                && (131072u == alertMessage.RuleTypeId))
+                && ((uint)SwsCommon.Models.RuleType.Network == alertMessage.RuleTypeId))
                 alertObjName = SwsCommon.Utils.ConvertObjectNameForNetworkRuleUtil.ConvertObjectNameForNetworkRule(alertObjName);
             // A null process name becomes empty so string.Format prints a blank instead of
             // failing.
