@@ -444,14 +444,14 @@ namespace SandboxUI.ViewModels
 
             // The editor configuration file is resolved next to the executing assembly. The same
             // path is rebuilt in UpdateRulesEditorWithGroupFromDb.
-            var sweRuleEditorConfigFilePath =
+            var swsRuleEditorConfigFilePath =
                 Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
                 @"\" + Settings.Default.SwsRuleEditorConfigFilePath;
 
             SwsRulesEditorVm = new SwsRulesEditorViewModel(
                 _swsNotifier,
                 _logger,
-                sweRuleEditorConfigFilePath,
+                swsRuleEditorConfigFilePath,
                 true);
 
             _addNewRulesGroupViewModel = new SwsRulesAddNewGroupViewModel(OnClosedSwsRulesAddNewGroupView);
@@ -535,12 +535,12 @@ namespace SandboxUI.ViewModels
                 var rulesFromDataBase = Mappers.WcfToModelMapper.Map<SwsCommon.DataContracts.SwsRule[]>(wcfResponse.Rules);
 
                 // Update rules editor with data    
-                var sweRuleEditorConfigFilePath =
+                var swsRuleEditorConfigFilePath =
                     Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) +
                     @"\" + Settings.Default.SwsRuleEditorConfigFilePath;
 
                 // Rules are converted into editor settings using the editor configuration file.
-                var swsRulesConfig = SwsRuleConverter.ToSwsRuleSettings(rulesFromDataBase, sweRuleEditorConfigFilePath);
+                var swsRulesConfig = SwsRuleConverter.ToSwsRuleSettings(rulesFromDataBase, swsRuleEditorConfigFilePath);
                 SwsRulesEditorVm.RefreshWithNewSwsRulesConfig(swsRulesConfig);
 
                 // Show loaded notification
@@ -599,24 +599,24 @@ namespace SandboxUI.ViewModels
                 if (isApplyCommand)
                 {
                     var rulesGroupName = _addNewRulesGroupViewModel.NewRulesGroupName;
-                    var sourceGroupRules = _addNewRulesGroupViewModel.SelectedRulesGroup;
+                    var sourceGroup = _addNewRulesGroupViewModel.SelectedRulesGroup;
 
                     // If not empty = command to create a new one
                     if (!string.IsNullOrWhiteSpace(rulesGroupName))
                     {
                         // Starts empty, so a blank source name, or a failed read of the source
                         // rules, creates the group with no rules.
-                        var originalRulesGroup = new System.Collections.Generic.List<SwsWcfClients.SwsRulesServiceReference.SwsRule>();
+                        var sourceRules = new System.Collections.Generic.List<SwsWcfClients.SwsRulesServiceReference.SwsRule>();
 
                         // Get source rules to clone
-                        if (!string.IsNullOrEmpty(sourceGroupRules?.GroupName))
+                        if (!string.IsNullOrEmpty(sourceGroup?.GroupName))
                         {
                             var getSourceRulesGroup = _wcfRulesClient.GetRulesByFilterFromDataBase(
                                 new GetRulesByFilterFromDataBaseRequest
                                 {
                                     RuleFilter = new RuleDbFilter
                                     {
-                                        DbRuleGroupId = sourceGroupRules.Id
+                                        DbRuleGroupId = sourceGroup.Id
                                     }
                                 });
 
@@ -624,7 +624,7 @@ namespace SandboxUI.ViewModels
                             if (getSourceRulesGroup.ErrorCode != 0)
                             {
                                 _logger.LogError(SandboxUI.Properties.Resources.RulesNotFoundText +
-                                                 $" RuleGroup: '{sourceGroupRules.GroupName}'. ErrorInnerDescription: " +
+                                                 $" RuleGroup: '{sourceGroup.GroupName}'. ErrorInnerDescription: " +
                                                  getSourceRulesGroup.ErrorDescription);
 
                                 _swsNotifier.ShowNotify(new SwsSystemNotificationModel
@@ -637,7 +637,7 @@ namespace SandboxUI.ViewModels
                             }
                             else
                             {
-                                originalRulesGroup = getSourceRulesGroup.Rules.ToList();
+                                sourceRules = getSourceRulesGroup.Rules.ToList();
                             }
 
                         }
@@ -671,7 +671,7 @@ namespace SandboxUI.ViewModels
                                 new AddRulesInGroupInDataBaseRequest
                                 {
                                     RuleGroupId = addNewRuleGroupResponse.RuleGroupId,
-                                    Rules = originalRulesGroup.ToArray()
+                                    Rules = sourceRules.ToArray()
                                 });
 
                             // Check for error while saving RuleGroup
