@@ -35,11 +35,9 @@ namespace SandboxUI.ViewModels
             _swsNotifier = swsNotifier;
 
 			// взять версию сборки 
-			 var assembly = typeof(SwsAboutViewModel).Assembly;
 			// Reads the version of the assembly holding this type, so it reflects the build of
 			// this assembly and not of the host executable.
-			var assemblyVersion = assembly.GetName().Version;
-			ProgramVersion = assemblyVersion.ToString();
+			ProgramVersion = typeof(SwsAboutViewModel).Assembly.GetName().Version.ToString();
         }
 	}
 }
