@@ -34,16 +34,16 @@ namespace SwsRulesUI.Tools
             var fieldInfosOfConstants =
                 typeof(SwsConstantsCLI.SwsConstants).GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.FlattenHierarchy)
                     .Where(x => x.IsLiteral && !x.IsInitOnly).ToArray();
-            var fieldInfoRuleSType = fieldInfosOfConstants.FirstOrDefault(x => x.Name == swsRuleSettings.SwsRulesTypeConstantName);
+            var fieldInfoRuleType = fieldInfosOfConstants.FirstOrDefault(x => x.Name == swsRuleSettings.SwsRulesTypeConstantName);
 
-            if (fieldInfoRuleSType == null)
+            if (fieldInfoRuleType == null)
             {
                 throw new Exceptions.SwsRulesConfigException($"{nameof(swsRuleSettings.SwsRulesTypeConstantName)} == {swsRuleSettings.SwsRulesTypeConstantName} is not found from SwsConstants -assembly");
             }
 
             // Convert.ToUInt32 throws OverflowException if the constant is negative or too large
             // for uint.
-            var dwRuleTypeId = Convert.ToUInt32(fieldInfoRuleSType.GetRawConstantValue());
+            var dwRuleTypeId = Convert.ToUInt32(fieldInfoRuleType.GetRawConstantValue());
 
             // Slots with no configured action stay 0 in both arrays.
             var actions = new byte[64];
@@ -88,21 +88,18 @@ namespace SwsRulesUI.Tools
 
                     // The low seven bits hold the action; the top bit is reserved for the audit
                     // flag, so an action constant of 128 or more would clash with it.
-                    var outX = Convert.ToByte(fieldInfoAction.GetRawConstantValue());
+                    var actionValue = Convert.ToByte(fieldInfoAction.GetRawConstantValue());
 
                     // XOR toggles rather than sets: an action value that already has 0x80 would
                     // lose it. Example: 0x05 becomes 0x85.
                     if (oneSwsAction.IsAuditEnabled)
                     {
-                        //0x80 == 128 == 1000 0000
-                        outX ^= 0b1000_0000;// auditex flag
+                        actionValue ^= SwsConstantsCLI.SwsConstants.C_SWS_ACTION_FLAG_MONITOR;
                     }
 
-                    actions[positionInSwsActionBuffer] = outX;
+                    actions[positionInSwsActionBuffer] = actionValue;
 
-                    // Convert.ToUInt16 throws OverflowException for weights outside 0..65535.
-                    ushort outWeight = Convert.ToUInt16(oneSwsAction.Weight);
-                    weights[positionInSwsActionBuffer] = outWeight;
+                    weights[positionInSwsActionBuffer] = oneSwsAction.Weight;
                 }
             }
 
@@ -186,12 +183,12 @@ namespace SwsRulesUI.Tools
                 var availablePositions = actionsOfProcessSettings.Select(
                     x => x.ReqPositionInSwsActionBuffer).Where(y => y.HasValue).Select(z => z.Value).ToList();
 
-                var availablePositions2 = actionsOfProcessSettings.Select(
+                var usePositions = actionsOfProcessSettings.Select(
                     x => x.UsePositionInSwsActionBuffer).Where(y => y.HasValue).Select(z => z.Value).ToList();
 
                 // Req positions come before Use positions, so the output follows that order and a
                 // position named in both appears twice.
-                availablePositions.AddRange(availablePositions2);
+                availablePositions.AddRange(usePositions);
 
                 PositionsInSwsActionBuffer[] positions = availablePositions.ToArray();
 
@@ -210,7 +207,7 @@ namespace SwsRulesUI.Tools
                     var position = mapPositions[onePosition.ToString()];
                     // abActions and Weights must be at least position+1 long. Example: 0x85 gives
                     // audit true and action 0x05.
-                    var isAuditEnabled = (oneRule.abActions[position] & 0b1000_0000) != 0;
+                    var isAuditEnabled = (oneRule.abActions[position] & SwsConstantsCLI.SwsConstants.C_SWS_ACTION_FLAG_MONITOR) != 0;
                     // The masked action value must match a C_SWS_ACTION_ constant; an empty slot
                     // of 0 needs one with value 0.
                     var action = mapActions[(byte)(oneRule.abActions[position] & 0b0111_1111)];
