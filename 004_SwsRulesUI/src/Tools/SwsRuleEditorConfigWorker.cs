@@ -264,15 +264,13 @@ namespace SwsRulesUI.Tools
         void ISwsRuleEditorConfigValidator.ValidXmlIsRuleTypeConstantNamesNotNeededDropped(FieldInfo[] constantFields, SwsRuleEditorConfig swsRuleEditorConfig)
         {
             ValidateInnerParametersInOtherValidXmlFunctions(constantFields, swsRuleEditorConfig);
-            // These names come from the XML rule types, although the variable name refers to
-            // action constants.
-            IEnumerable<string> diffNamesOfSwsActionConstantsForms = swsRuleEditorConfig.SwsRulesTypeSettingList.Select(x => x.SwsRulesTypeConstantName);
+            IEnumerable<string> ruleConstantNamesFromXml = swsRuleEditorConfig.SwsRulesTypeSettingList.Select(x => x.SwsRulesTypeConstantName);
 
-            string[] namesOfSwsActionConstants = constantFields.Select(x => x.Name).ToArray();
+            string[] namesOfAllConstants = constantFields.Select(x => x.Name).ToArray();
 
             // Every rule type named in the XML must match an existing constant name. Unknown names
             // are errors; constants that no rule type uses are allowed.
-            string[] diffNamesOfSwsRulesTypeConstants = diffNamesOfSwsActionConstantsForms.Except(namesOfSwsActionConstants).ToArray();
+            string[] diffNamesOfSwsRulesTypeConstants = ruleConstantNamesFromXml.Except(namesOfAllConstants).ToArray();
             string diffNamesOfSwsRulesTypeConstantsNames = string.Join(", ", diffNamesOfSwsRulesTypeConstants);
 
             if (diffNamesOfSwsRulesTypeConstants.Any())
@@ -590,14 +588,14 @@ namespace SwsRulesUI.Tools
                 // This compares constant values, not names. Two different position names whose
                 // constants share a byte value are rejected. Convert.ToByte throws for values
                 // outside 0 to 255.
-                byte[] TestNamesOfSwsActionBuffersValues = constantFields.
+                byte[] usedPositionValues = constantFields.
 
                                                Where(x => strAllUsedPositionsForSwsActions.Contains(x.Name)).
                                                Select(x => Convert.ToByte(x.GetRawConstantValue())).ToArray();
 
-                int TestNamesOfSwsActionBuffersValuesLength = TestNamesOfSwsActionBuffersValues.Length;
-                int UniTestNamesOfSwsActionBuffersValuesLength = TestNamesOfSwsActionBuffersValues.Distinct().ToArray().Length;
-                if (TestNamesOfSwsActionBuffersValuesLength > UniTestNamesOfSwsActionBuffersValuesLength)
+                int usedPositionValuesLength = usedPositionValues.Length;
+                int distinctUsedPositionValuesLength = usedPositionValues.Distinct().ToArray().Length;
+                if (usedPositionValuesLength > distinctUsedPositionValuesLength)
                 {
                     diffReqPositionInSwsActionBufferList.Add(atfe.ActionTableName);
                 }
