@@ -271,20 +271,20 @@ namespace SwsRulesUI.ViewModels
 
             // Stays true only when no cell had to be switched on, meaning the press should clear
             // all flags.
-            bool hasChanges = true;
+            bool noChanges = true;
 
             foreach (var ruleAndActionForProcess in ActionOfProcessAndSwsActionsVmList)
             {
                 if ((ruleAndActionForProcess.SelectedSwsActionSettingsForReqPosition != null)
                     && (!ruleAndActionForProcess.IsReqAuditEnabled))
                 {
-                    hasChanges = false;
+                    noChanges = false;
                     ruleAndActionForProcess.IsReqAuditEnabled = true;
                 }
             }
 
             // вкл/выкл флаги только когда нет изменений
-            if (hasChanges)
+            if (noChanges)
                 foreach (var ruleAndActionForProcess in ActionOfProcessAndSwsActionsVmList)
                     if (ruleAndActionForProcess.SelectedSwsActionSettingsForReqPosition != null)
                         ruleAndActionForProcess.IsReqAuditEnabled = false;
@@ -297,20 +297,20 @@ namespace SwsRulesUI.ViewModels
             if (!IsExpandedActionTable || !IsEditModeForSwsRuleActions)
                 return;
 
-            bool hasChanges = true;
+            bool noChanges = true;
 
             foreach (var ruleAndActionForProcess in ActionOfProcessAndSwsActionsVmList)
             {
                 if ((ruleAndActionForProcess.SelectedSwsActionSettingsForUsePosition != null)
                     && (!ruleAndActionForProcess.IsUseAuditEnabled))
                 {
-                    hasChanges = false;
+                    noChanges = false;
                     ruleAndActionForProcess.IsUseAuditEnabled = true;
                 }
             }
 
             // вкл/выкл флаги только когда нет изменений
-            if (hasChanges)
+            if (noChanges)
                 foreach (var ruleAndActionForProcess in ActionOfProcessAndSwsActionsVmList)
                     if (ruleAndActionForProcess.SelectedSwsActionSettingsForUsePosition != null)
                         ruleAndActionForProcess.IsUseAuditEnabled = false;
