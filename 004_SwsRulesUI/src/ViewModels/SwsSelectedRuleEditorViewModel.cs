@@ -602,7 +602,7 @@ namespace SwsRulesUI.ViewModels
                     {
                         SwsRulesTypeConstantName = this.SelectedSwsRulesTypeSettingInCategory.SwsRulesTypeConstantName,
                         ObjectName = IsExistObjectName ? ObjectName : null,
-                        SwsPositionAndActionForRuleList = SwsRuleActionTableVm.GetSwsPositionsAndActionForRule(out int usedTagsForSwsActions)
+                        SwsPositionAndActionForRuleList = SwsRuleActionTableVm.GetSwsPositionsAndActionForRule(out _)
                     };
                 case ModeOfViewModel.Edit:
                     if (this.SwsRuleSettingsForUpdateOrDublicate == null)
@@ -773,17 +773,17 @@ namespace SwsRulesUI.ViewModels
             }
             // Ports are stored as hex and shown in decimal. For example, "0050" parses to 80 and
             // "01BB" parses to 443. A field that is not valid hex clears the port.
-            if (ushort.TryParse(localPort, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort result) && !String.IsNullOrEmpty(localPort))
+            if (ushort.TryParse(localPort, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort localPortValue) && !String.IsNullOrEmpty(localPort))
             {
-                LocalPort = Convert.ToString(result);
+                LocalPort = Convert.ToString(localPortValue);
             }
             else
             {
                 LocalPort = null;
             }
-            if (ushort.TryParse(remotePort, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort result1) && !String.IsNullOrEmpty(remotePort))
+            if (ushort.TryParse(remotePort, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort remotePortValue) && !String.IsNullOrEmpty(remotePort))
             {
-                RemotePort = Convert.ToString(result1);
+                RemotePort = Convert.ToString(remotePortValue);
             }
             else
             {
@@ -796,12 +796,11 @@ namespace SwsRulesUI.ViewModels
                 string address = "";
                 for (int i = 0; i < 4; i++)
                 {
-                    // If a pair fails to parse, TryParse leaves result2 at zero, so that octet
+                    // If a pair fails to parse, TryParse leaves octet at zero, so it
                     // silently shows as 0. Two hex digits never go above 255, so Convert.ToByte
                     // cannot overflow here.
-                    ushort.TryParse(buf[i], NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort result2);
-                    var newBuf = Convert.ToByte(result2).ToString();
-                    address += newBuf;
+                    ushort.TryParse(buf[i], NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort octet);
+                    address += Convert.ToByte(octet).ToString();
                     if (i < 3)
                     {
                         address += ".";
@@ -820,9 +819,8 @@ namespace SwsRulesUI.ViewModels
                 string address = "";
                 for (int i = 0; i < 4; i++)
                 {
-                    ushort.TryParse(buf[i], NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort result2);
-                    var newBuf = Convert.ToByte(result2).ToString();
-                    address += newBuf;
+                    ushort.TryParse(buf[i], NumberStyles.HexNumber, CultureInfo.CurrentCulture, out ushort octet);
+                    address += Convert.ToByte(octet).ToString();
                     if (i < 3)
                     {
                         address += ".";
@@ -838,7 +836,7 @@ namespace SwsRulesUI.ViewModels
 
         private bool NetworkParametersValidate()
         {
-            var ipRegex = new Regex(@"^(((255\.){3}(255|254|252|248|240|224|192|128+))|((255\.){2}(255|254|252|248|240|224|192|128|0+)\.0)|((255\.)(255|254|252|248|240|224|192|128|0+)(\.0+){2})|((255|254|252|248|240|224|192|128|0+)(\.0+){3}))$");
+            var maskRegex = new Regex(@"^(((255\.){3}(255|254|252|248|240|224|192|128+))|((255\.){2}(255|254|252|248|240|224|192|128|0+)\.0)|((255\.)(255|254|252|248|240|224|192|128|0+)(\.0+){2})|((255|254|252|248|240|224|192|128|0+)(\.0+){3}))$");
             // An empty address or mask is allowed and is not checked. Ports are always required,
             // and an empty port fails int.TryParse.
             if (!String.IsNullOrEmpty(RemoteAddress))
@@ -857,7 +855,7 @@ namespace SwsRulesUI.ViewModels
             }
             if (!String.IsNullOrEmpty(RemoteAddressMask))
             {
-                if (ipRegex.Matches(RemoteAddressMask).Count == 0)
+                if (maskRegex.Matches(RemoteAddressMask).Count == 0)
                 {
                     this.SetErrorForProperty(nameof(this.RemoteAddressMask), "");
                     return false;
