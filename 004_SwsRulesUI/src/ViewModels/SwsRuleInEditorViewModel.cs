@@ -8,7 +8,7 @@ using System.Linq;
 namespace SwsRulesUI.ViewModels
 {
     /// <summary>
-    /// Модель 1 правила в редакторе (обычно хранится как часть в RuleTypeEditorViewModel)
+    /// Модель 1 правила в редакторе (обычно хранится как часть в SwsRulesEditorViewModel)
     /// </summary>
     public class SwsRuleInEditorViewModel : ViewModelBase, IVirtualizeActionsVM
     {
