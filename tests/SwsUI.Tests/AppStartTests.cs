@@ -59,7 +59,11 @@ namespace SwsUI.Tests
 
             Assert.Equal(0, await Task.Run(() => analyzeManager.StartStopAutoanalyzeAsync()));
 
-            Assert.True(changes.TryTake(out var state, 5000));
+            // The change to Started, posted when the manager first read the switch, may come first.
+            SwsSettingsItemState state;
+            do
+                Assert.True(changes.TryTake(out state, 5000));
+            while (state == SwsSettingsItemState.Started);
             Assert.Equal((SwsSettingsItemState.Stopped, false), (state, analyzeClient.GetAnalyzeServiceRegistryKey(new GetAnalyzeServiceRegistryKeyRequest()).AnalyzeServiceRegistryKey));
         }
 
