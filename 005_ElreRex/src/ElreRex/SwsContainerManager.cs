@@ -165,13 +165,13 @@ namespace ElreRex
                 }
 
                 // Remove all information in metadata manager for file
-                _metadataManager.DeleteMetadataForFileCache($"C:{GetCacheDirectory()}", (uint)ContainerId, Logger, listExceptions);
+                _metadataManager.DeleteMetadataForFileCache($"C:{GetCacheDirectory()}", ContainerId, Logger, listExceptions);
 
                 // Remove all information in metadata manager for registry
-                _metadataManager.DeleteMetadataForRegistryCache($"C:{GetCacheDirectory()}", (uint)ContainerId, Logger, listExceptions);
+                _metadataManager.DeleteMetadataForRegistryCache($"C:{GetCacheDirectory()}", ContainerId, Logger, listExceptions);
 
                 // Remove generic metadata information
-                _metadataManager.DeleteGenericMetadataForContainer($"C:{GetCacheDirectory()}", (uint)ContainerId, Logger, listExceptions);
+                _metadataManager.DeleteGenericMetadataForContainer($"C:{GetCacheDirectory()}", ContainerId, Logger, listExceptions);
             }
 
             return listExceptions;
