@@ -8,10 +8,10 @@ namespace SwsWcfClients;
 public class SwsWcfAnalyzeClient
 {
     public SetAnalyzeServiceRegistryKeyResponse SetAnalyzeServiceRegistryKey(
-        SetAnalyzeServiceRegistryKeyRequest setAnalyzeServiceRegistryKey)
+        SetAnalyzeServiceRegistryKeyRequest setAnalyzeServiceRegistryKeyRequest)
     {
         using var client = new SwsAnalyzeServiceClient();
-        var response = client.SetAnalyzeServiceRegistryKey(setAnalyzeServiceRegistryKey);
+        var response = client.SetAnalyzeServiceRegistryKey(setAnalyzeServiceRegistryKeyRequest);
         return response;
     }
 

@@ -19,10 +19,10 @@ public class SwsWcfLogsClient
         return response;
     }
 
-    public GetEventsOfSessionsPartResponse GetEventsOfSessionsPart(GetEventsOfSessionsPartRequest getJournalPartRequest)
+    public GetEventsOfSessionsPartResponse GetEventsOfSessionsPart(GetEventsOfSessionsPartRequest getEventsOfSessionsPartRequest)
     {
         using var client = new SwsLogsServiceClient();
-        var response = client.GetEventsOfSessionsPart(getJournalPartRequest);
+        var response = client.GetEventsOfSessionsPart(getEventsOfSessionsPartRequest);
         return response;
     }
 
