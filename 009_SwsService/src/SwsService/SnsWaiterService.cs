@@ -32,7 +32,7 @@ namespace SwsService
             using (var userSidContainer = new UserSidContainer())
             {
                 var eventAdapter = new EventAdapter();
-                var resultTask = eventAdapter?.RaiseAlert(SessionIdType.AllSessionId, userSidContainer.UserSid,
+                var resultTask = eventAdapter.RaiseAlert(SessionIdType.AllSessionId, userSidContainer.UserSid,
                     new InvalidSnsConfiguration());
                 // Blocks this thread until the alert completes; the sandbox is disabled only when
                 // the alert reports success.

@@ -48,7 +48,7 @@ namespace SwsService
         /// взаимодействия с SWS GUI. Можно использовать предопределенную композицию Visual Studio 
         /// для создания конфигурации для них, но ввиду невысокой сложности (методы без аргументов),
         /// все было реализовано программно
-            /// </summary>
+        /// </summary>
         private readonly Type[] _typesOfWcfServices =
         {
             typeof(ISwsRulesService),
@@ -272,11 +272,10 @@ namespace SwsService
                     // The instance of a host that failed to open is not kept in
                     // _hostsForWcfServices and is disposed here; a Dispose exception is only
                     // logged and the loop continues.
-                    var serviceDisposable = serviceInstance as IDisposable;
                     logger.LogError(ex, "WCF-Service '" + typeOfWcfService.Name + "' is not open (exists Exception)");
                     try
                     {
-                        serviceDisposable?.Dispose();
+                        (serviceInstance as IDisposable)?.Dispose();
                     }
                     catch (Exception ex2)
                     {
