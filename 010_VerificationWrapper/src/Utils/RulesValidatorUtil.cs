@@ -36,7 +36,7 @@ namespace VerificationWrapper.Utils
                 var rulesJson = File.ReadAllText(path);
                 rules = JsonWrapper.DeserializeObject<RulesForUpdate>(rulesJson);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 // Any read or parse failure becomes WrongFileError, kept apart from a missing
                 // file.
