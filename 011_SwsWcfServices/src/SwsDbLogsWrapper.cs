@@ -125,18 +125,18 @@ namespace SwsWcfServices
                     {
                         // With a null filter or no filter fields set, no condition is applied and
                         // every event of every session is deleted.
-                        var dbTracks = context.EventsOfSessions.AsQueryable();
+                        var dbEventsOfSessions = context.EventsOfSessions.AsQueryable();
 
                         if (dbEventsOfSessionsFilterForDelete?.FilterSessionId != null)
                         {
                             var filterSid = dbEventsOfSessionsFilterForDelete?.FilterSessionId;
-                            dbTracks = dbTracks.Where(x => x.SessionId == filterSid);
+                            dbEventsOfSessions = dbEventsOfSessions.Where(x => x.SessionId == filterSid);
                         }
 
                         if (dbEventsOfSessionsFilterForDelete?.FilterObject != null)
                         {
                             var filterObject = dbEventsOfSessionsFilterForDelete?.FilterObject;
-                            dbTracks = dbTracks.Where(x => x.ObjectName == filterObject);
+                            dbEventsOfSessions = dbEventsOfSessions.Where(x => x.ObjectName == filterObject);
                         }
 
                         // The interval is open at the start and closed at the end: SysTime > begin
@@ -145,20 +145,20 @@ namespace SwsWcfServices
                         if (dbEventsOfSessionsFilterForDelete?.SysTimeDbIntervalFilter?.SysTimeBegin != null)
                         {
                             var filterTimeBegin = dbEventsOfSessionsFilterForDelete?.SysTimeDbIntervalFilter?.SysTimeBegin;
-                            dbTracks = dbTracks.Where(x => x.SysTime > filterTimeBegin);
+                            dbEventsOfSessions = dbEventsOfSessions.Where(x => x.SysTime > filterTimeBegin);
                         }
 
                         if (dbEventsOfSessionsFilterForDelete?.SysTimeDbIntervalFilter?.SysTimeAfterEnd != null)
                         {
                             var filterTimeAfterEnd = dbEventsOfSessionsFilterForDelete?.SysTimeDbIntervalFilter?.SysTimeAfterEnd;
-                            dbTracks = dbTracks.Where(x => x.SysTime <= filterTimeAfterEnd);
+                            dbEventsOfSessions = dbEventsOfSessions.Where(x => x.SysTime <= filterTimeAfterEnd);
                         }
 
                         // The count is taken from the same filtered query before removal and is
                         // returned as the number deleted.
-                        var totalCount = dbTracks.Count();
+                        var totalCount = dbEventsOfSessions.Count();
 
-                        context.EventsOfSessions.RemoveRange(dbTracks);
+                        context.EventsOfSessions.RemoveRange(dbEventsOfSessions);
                         context.SaveChanges();
 
                         return totalCount;
@@ -174,10 +174,10 @@ namespace SwsWcfServices
                 {
                     // Returns 1 when the record existed, 0 when it did not; a missing id is not an
                     // error.
-                    var dbTracks = context.EventsOfSessions.Where(x => x.Id == recordId);
+                    var dbEventsOfSessions = context.EventsOfSessions.Where(x => x.Id == recordId);
 
-                    var totalCount = dbTracks.Count();
-                    context.EventsOfSessions.RemoveRange(dbTracks);
+                    var totalCount = dbEventsOfSessions.Count();
+                    context.EventsOfSessions.RemoveRange(dbEventsOfSessions);
                     context.SaveChanges();
 
                     return totalCount;
@@ -193,38 +193,38 @@ namespace SwsWcfServices
             {
                 using (var context = new SwsDatabaseContext(SwsDbLogsConnectionNameOfConnectionString))
                 {
-                    var dbTracks = context.EventsOfSessions.AsQueryable();
+                    var dbEventsOfSessions = context.EventsOfSessions.AsQueryable();
 
                     if (dbEventsOfSessionsFilter?.FilterSessionId != null)
                     {
                         var filterSid = dbEventsOfSessionsFilter?.FilterSessionId;
-                        dbTracks = dbTracks.Where(x => x.SessionId == filterSid);
+                        dbEventsOfSessions = dbEventsOfSessions.Where(x => x.SessionId == filterSid);
                     }
 
                     if (dbEventsOfSessionsFilter?.FilterObject != null)
                     {
                         var filterObject = dbEventsOfSessionsFilter?.FilterObject;
-                        dbTracks = dbTracks.Where(x => x.ObjectName == filterObject);
+                        dbEventsOfSessions = dbEventsOfSessions.Where(x => x.ObjectName == filterObject);
                     }
 
                     if (dbEventsOfSessionsFilter?.SysTimeDbIntervalFilter?.SysTimeBegin != null)
                     {
                         var filterTimeBegin = dbEventsOfSessionsFilter?.SysTimeDbIntervalFilter?.SysTimeBegin;
-                        dbTracks = dbTracks.Where(x => x.SysTime > filterTimeBegin);
+                        dbEventsOfSessions = dbEventsOfSessions.Where(x => x.SysTime > filterTimeBegin);
                     }
 
                     if (dbEventsOfSessionsFilter?.SysTimeDbIntervalFilter?.SysTimeAfterEnd != null)
                     {
                         var filterTimeAfterEnd = dbEventsOfSessionsFilter?.SysTimeDbIntervalFilter?.SysTimeAfterEnd;
-                        dbTracks = dbTracks.Where(x => x.SysTime <= filterTimeAfterEnd);
+                        dbEventsOfSessions = dbEventsOfSessions.Where(x => x.SysTime <= filterTimeAfterEnd);
                     }
 
-                    totalCount = dbTracks.Count();
+                    totalCount = dbEventsOfSessions.Count();
 
                     // Total count ignores paging. A count below 1 returns an empty array but
                     // totalCount is still filled. Ordering by SysTime keeps pages stable only as
                     // far as SysTime values are distinct.
-                    return count < 1 ? new DbEventOfSession[0] : dbTracks.OrderBy(s => s.SysTime)
+                    return count < 1 ? new DbEventOfSession[0] : dbEventsOfSessions.OrderBy(s => s.SysTime)
                         .Skip(startIndex).Take(count).ToArray();
                 }
             }
@@ -517,10 +517,10 @@ namespace SwsWcfServices
             {
                 try
                 {
-                    var dbTracks = context.Events;
+                    var dbEvents = context.Events;
                     var dbEventsOfSessions = context.EventsOfSessions;
 
-                    context.Events.RemoveRange(dbTracks);
+                    context.Events.RemoveRange(dbEvents);
                     context.EventsOfSessions.RemoveRange(dbEventsOfSessions);
 
                     context.SaveChanges();
