@@ -221,20 +221,20 @@ namespace SwsWcfServices
                         break;
 
                     case SwsAccessListTypes.White:
-                        foreach ( DbWhiteListRecord blackListRecord in db.WhiteListRecords.ToList()
+                        foreach ( DbWhiteListRecord whiteListRecord in db.WhiteListRecords.ToList()
                                      .Where(x => x.ExecutableHashValue.SequenceEqual(executableHashValue)).ToList() )
                         {
-                            db.WhiteListRecords.Remove(blackListRecord);
+                            db.WhiteListRecords.Remove(whiteListRecord);
                             db.SaveChanges();
                         }
                         
                         break;
 
                     case SwsAccessListTypes.Gray:
-                        foreach ( DbGrayListRecord blackListRecord in db.GrayListRecords.ToList()
+                        foreach ( DbGrayListRecord grayListRecord in db.GrayListRecords.ToList()
                                      .Where(x => x.ExecutableHashValue.SequenceEqual(executableHashValue)).ToList() )
                         {
-                            db.GrayListRecords.Remove(blackListRecord);
+                            db.GrayListRecords.Remove(grayListRecord);
                             db.SaveChanges();
                         }
                         
