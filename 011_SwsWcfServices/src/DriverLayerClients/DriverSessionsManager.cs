@@ -98,13 +98,13 @@ namespace SwsWcfServices.DriverLayerClients
             try
             {
                 var customRules = preparedSwsSession.ExtendedProperties.CustomRules;
-                var restoredSession = new SwsSessionDriverLayer(preparedSwsSession)
+                var newSession = new SwsSessionDriverLayer(preparedSwsSession)
                 {
                     SessionHandles = null
                 };
                 lock (SwsSessionsDriverLayerCollectionLocker)
                 {
-                    SwsSessionsDriverLayerCollection.Add(preparedSwsSession.Id, restoredSession);
+                    SwsSessionsDriverLayerCollection.Add(preparedSwsSession.Id, newSession);
                 }
 
                 string cmdParameters = $" \"{preparedSwsSession.ExecutablePath}\"";
