@@ -213,8 +213,7 @@ namespace SwsWcfServices.Services
                                         if (accessListType == SwsAccessListTypes.GrayList && !isTrustedByOs)
                                         {
                                             exeItem.TrustLevel = SwsTrustLevels.GrayList;
-                                            var recordId = _swsAccessListsManager.GetRecordContainerIdFromGrayList(fileHash.HashValue);
-                                            containerId = recordId;
+                                            containerId = _swsAccessListsManager.GetRecordContainerIdFromGrayList(fileHash.HashValue);
                                         }
 
                                         break;
@@ -453,8 +452,8 @@ namespace SwsWcfServices.Services
                 var logonSessionId = openFileForAnalyzeRequest.LogonSessionId;
                 _ = executablePath.Remove(0, executablePath.LastIndexOf(@"\") + 1);
 
-                var hasher = _swsFileHasher.CalculateHashForFile(executablePath);
-                var containerId = _swsAccessListsManager.GetRecordContainerIdFromGrayList(hasher.HashValue);
+                var fileHash = _swsFileHasher.CalculateHashForFile(executablePath);
+                var containerId = _swsAccessListsManager.GetRecordContainerIdFromGrayList(fileHash.HashValue);
 
                 var newTrackId = _swsDbLogs.AddDbTrack(new DbTrack
                 {
@@ -476,7 +475,7 @@ namespace SwsWcfServices.Services
                 var messageTable = new MessageTable().GetTable(runExecutableInNewSessionRequest);
                 messageTable.Parameters.Add(ParameterType.ProgramHash, _swsFileHasher.GetStringHash(executablePath));
 
-                var runAsAdminEvent = new SwsEvent
+                var runInSandboxEvent = new SwsEvent
                 {
                     TrackId = newTrackId,
                     MessageParameters = JsonConvert.SerializeObject(messageTable, Formatting.Indented)
@@ -486,9 +485,9 @@ namespace SwsWcfServices.Services
 
                 if (runExecutableInNewSessionResponse.ErrorCode != 0)
                 {
-                    runAsAdminEvent.EventType = SwsEventTypes.RunExeInSandbox;
-                    runAsAdminEvent.DateTimeUTC = DateTimeOffset.UtcNow;
-                    _swsDbLogs.AddDbEvent(Mappers.WcfToDbModelMapper.Map<DbEvent>(runAsAdminEvent));
+                    runInSandboxEvent.EventType = SwsEventTypes.RunExeInSandbox;
+                    runInSandboxEvent.DateTimeUTC = DateTimeOffset.UtcNow;
+                    _swsDbLogs.AddDbEvent(Mappers.WcfToDbModelMapper.Map<DbEvent>(runInSandboxEvent));
                     Logger.LogError(runExecutableInNewSessionResponse.ErrorDescription, string.Empty);
                 }
                 else if (!_registryManager.IsUseSns())
