@@ -42,11 +42,11 @@ namespace SwsWcfServices
                 description = licenseNotFoundException.Message;
                 exception = licenseNotFoundException;
             }
-            catch (SwsForbiddenException optionNotEnabledException)
+            catch (SwsForbiddenException forbiddenException)
             {
                 code = -403;
                 description = $"Forbidden. Too frequent request";
-                exception = optionNotEnabledException;
+                exception = forbiddenException;
             }
             catch (SwsInvalidSnsConfiguration invalidSnsConfigurationException)
             {
