@@ -257,7 +257,7 @@ namespace SwsWcfServices.DriverLayerClients
 		{
 			try
 			{
-				SwsNative.WaitForSingleObject(hEvent, 0xFFFFFFFF);
+				SwsNative.WaitForSingleObject(hEvent, NativeMethods.INFINITE);
 			}
 			catch (Exception ex)
 			{
