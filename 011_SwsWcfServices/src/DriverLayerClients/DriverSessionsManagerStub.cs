@@ -73,19 +73,19 @@ namespace SwsWcfServices.DriverLayerClients
             }
 
             //Update session record in db
-            DateTimeOffset dateTogetherStart;
+            DateTimeOffset dateTimeStart;
             // The start time is taken and stored under the lock, so the in-memory state and the
             // database record get the same instant.
             lock (SwsSessionsDriverLayerCollectionLocker)
             {
-                dateTogetherStart = DateTimeOffset.UtcNow;
+                dateTimeStart = DateTimeOffset.UtcNow;
 
                 // The indexer assumes the entry added above is still present; if the wait task
                 // removed it in between, this throws KeyNotFoundException.
                 var currentSession = SwsSessionsDriverLayerCollection[preparedSwsSession.Id];
 
                 currentSession.SwsSession.State = SwsSessionsStates.Started;
-                currentSession.SwsSession.DateTimeStartUTC = dateTogetherStart;
+                currentSession.SwsSession.DateTimeStartUTC = dateTimeStart;
 
                 //Mark session as started
                 _swsDbLogs.SetDbSessionAsStarted((long) preparedSwsSession.Id,
@@ -97,7 +97,7 @@ namespace SwsWcfServices.DriverLayerClients
             var swsEvent = new SwsEvent
             {
                 TrackId = preparedSwsSession.TrackId,
-                DateTimeUTC = dateTogetherStart,
+                DateTimeUTC = dateTimeStart,
                 EventType = SwsEventTypes.SessionStarted,
                 MessageParameters
                     = JsonConvert.SerializeObject(new MessageTable().GetTable(preparedSwsSession), Formatting.Indented),
