@@ -65,14 +65,14 @@ namespace SwsWcfServices.Tools
                     case SwsEventTypes.RunApplication:
                         var hash6 = values.GetObject<SwsHash>(ParameterType.Hash)?.HashValue;
                         var hashInString6 = hash6 != null ? GetHashString(hash6) : string.Empty;
-                        var result = values.GetObject<BehaviourStateBase>(ParameterType.CurrentWeight);
+                        var behaviourState = values.GetObject<BehaviourStateBase>(ParameterType.CurrentWeight);
                         var gropedWeightPercent = 0.0;
-                        if (result != null)
+                        if (behaviourState != null)
                         {
                             // Weight becomes a whole percentage, truncated: 37 of 120 gives 30,
                             // shown as "30%". A MaxWeight of zero or less gives 0 instead of
                             // dividing by zero.
-                            gropedWeightPercent = result.MaxWeight > 0? (int)((double)result.CurrentWeight / result.MaxWeight * 100): 0;
+                            gropedWeightPercent = behaviourState.MaxWeight > 0? (int)((double)behaviourState.CurrentWeight / behaviourState.MaxWeight * 100): 0;
                         }
                             
                         // A finished run produces two messages: one for completion and one with
@@ -120,10 +120,10 @@ namespace SwsWcfServices.Tools
         }
 
         private string GetServiceId() => Process.GetCurrentProcess().Id.ToString();
-        private string GetHashString(byte[] hKey)
+        private string GetHashString(byte[] hash)
         {
             // Gives lowercase hex with no separators, for example bytes 0xAB 0x01 become "ab01".
-            return BitConverter.ToString(hKey).Replace("-", string.Empty).ToLower();
+            return BitConverter.ToString(hash).Replace("-", string.Empty).ToLower();
         }
     }
 }
