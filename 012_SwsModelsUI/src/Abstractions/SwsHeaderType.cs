@@ -11,11 +11,6 @@ namespace SwsModelsUI.Abstractions
         Journals,
         AccessLists,
         Settings,
-        About,
-
-        // Names of the same sections used by their pages and the tray menu
-        Logs = Journals,
-        TextBox = Rules,
-        MenuItemHeader = Containers
+        About
     }
 }

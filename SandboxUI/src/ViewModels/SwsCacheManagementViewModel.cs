@@ -344,6 +344,6 @@ namespace SandboxUI.ViewModels
         /// <summary>
         /// Возвращает тип заголовка для вкладки (В данном случаее для кнопки меню).
         /// </summary>
-        public SwsHeaderType HeaderType => SwsHeaderType.MenuItemHeader;
+        public SwsHeaderType HeaderType => SwsHeaderType.Containers;
     }
 }

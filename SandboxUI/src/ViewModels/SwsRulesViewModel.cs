@@ -53,7 +53,7 @@ namespace SandboxUI.ViewModels
 
         public string Title => Resources.RulesTabTitle;
 
-        public SwsHeaderType HeaderType => SwsHeaderType.TextBox;
+        public SwsHeaderType HeaderType => SwsHeaderType.Rules;
 
         public string RuleGroupsComboBoxLabel => Resources.RulesTabRuleGroupsComboBoxLabel;
 

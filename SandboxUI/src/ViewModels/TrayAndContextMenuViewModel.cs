@@ -168,7 +168,7 @@ namespace SandboxUI.ViewModels
         /// <summary>
         /// Показать окно логов
         /// </summary>
-        public DelegateCommand ShowLogsWindowCommand => new DelegateCommand(() => { (ShowMainWindow().DataContext as ISwsAppViewModel)?.SetSelectedMenuItem(SwsHeaderType.Logs); });
+        public DelegateCommand ShowLogsWindowCommand => new DelegateCommand(() => { (ShowMainWindow().DataContext as ISwsAppViewModel)?.SetSelectedMenuItem(SwsHeaderType.Journals); });
 
         /// <summary>
         /// Показать окно информации

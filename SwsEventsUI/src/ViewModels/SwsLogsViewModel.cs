@@ -27,7 +27,7 @@ namespace SwsEventsUI.ViewModels
 
         public string Title => Resources.SwsLogsTitle;
 
-        public SwsHeaderType HeaderType => SwsHeaderType.Logs;
+        public SwsHeaderType HeaderType => SwsHeaderType.Journals;
 
         public string TimeHeader => Resources.SwsEventsTimeHeader;
         public string EventTypeHeader => Resources.SwsEventsEventTypeHeader;
