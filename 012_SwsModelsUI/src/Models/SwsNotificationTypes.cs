@@ -8,12 +8,6 @@ namespace SwsModelsUI.Models
         Error,
         Warning,
         Success,
-        Information,
-
-        // Names of the same types used by the view models
-        ErrorNotify = Error,
-        Attention = Warning,
-        Succeed = Success,
-        InformationNotify = Information
+        Information
     }
 }

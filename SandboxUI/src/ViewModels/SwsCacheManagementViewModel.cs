@@ -148,7 +148,7 @@ namespace SandboxUI.ViewModels
                     _swsNotifier.ShowNotify(
                         new SwsSystemNotificationModel
                         {
-                            NotificationType = SwsNotificationTypes.Attention,
+                            NotificationType = SwsNotificationTypes.Warning,
                             NotificationMessage = message,
                             TimeoutMs = 6000
                         }
@@ -161,7 +161,7 @@ namespace SandboxUI.ViewModels
                     _swsNotifier.ShowNotify(
                         new SwsSystemNotificationModel
                         {
-                            NotificationType = SwsNotificationTypes.Succeed,
+                            NotificationType = SwsNotificationTypes.Success,
                             NotificationMessage = notificationMessage,
                             TimeoutMs = 6000
                         }
@@ -266,7 +266,7 @@ namespace SandboxUI.ViewModels
                         _swsNotifier.ShowNotify(
                             new SwsSystemNotificationModel
                             {
-                                NotificationType = SwsNotificationTypes.Attention,
+                                NotificationType = SwsNotificationTypes.Warning,
                                 NotificationMessage = notSuccessfullyMessage,
                                 TimeoutMs = 6000
                             }
@@ -280,7 +280,7 @@ namespace SandboxUI.ViewModels
                         _swsNotifier.ShowNotify(
                             new SwsSystemNotificationModel
                             {
-                                NotificationType = SwsNotificationTypes.Attention,
+                                NotificationType = SwsNotificationTypes.Warning,
                                 NotificationMessage = notSuccessfullyMessage,
                                 TimeoutMs = 6000
                             }
@@ -297,7 +297,7 @@ namespace SandboxUI.ViewModels
                     _swsNotifier.ShowNotify(
                         new SwsSystemNotificationModel
                         {
-                            NotificationType = SwsNotificationTypes.Succeed,
+                            NotificationType = SwsNotificationTypes.Success,
                             NotificationMessage = successfullyMessage,
                             TimeoutMs = 6000
                         }

@@ -191,7 +191,7 @@ namespace SwsRulesUI.ViewModels
                 _logger.LogError(ex, $"Error in time of call constructor '{nameof(SwsRulesEditorViewModel)}'");
                 _swsNotifier.ShowNotify(new SwsSystemNotificationModel()
                 {
-                    NotificationType = SwsNotificationTypes.ErrorNotify,
+                    NotificationType = SwsNotificationTypes.Error,
                     NotificationMessage = string.Format(Resources.SwsRuleConfigurationError, ex.Message)
                 });
             }
@@ -449,7 +449,7 @@ namespace SwsRulesUI.ViewModels
 
                 _swsNotifier.ShowNotify(new SwsSystemNotificationModel()
                 {
-                    NotificationType = SwsNotificationTypes.InformationNotify,
+                    NotificationType = SwsNotificationTypes.Information,
                     NotificationMessage = Resources.SwsRuleNotificationMessageOfAddedRule,
                     TimeoutMs = 10000
                 });
