@@ -21,7 +21,7 @@ namespace SwsUI.Tests
         [Fact]
         public void ADeleteWithoutAContainerLeavesTheCommandsEnabled()
         {
-            var containers = new ObservableCollection<SwsContainerModel> { new SwsContainerModel { ContainerId = 4, State = SwsContainerStates.Stopped } };
+            var containers = new ObservableCollection<SwsContainerModel> { new SwsContainerModel { ContainerId = 4, State = SwsContainerStates.Availiable } };
             var containersList = (SwsContainersListViewModel)FormatterServices.GetUninitializedObject(typeof(SwsContainersListViewModel));
             typeof(SwsContainersListViewModel).GetField("<ReadOnlyContainersList>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(containersList, new ReadOnlyObservableCollection<SwsContainerModel>(containers));

@@ -16,10 +16,6 @@ namespace SwsModelsUI.Models
         /// <summary>
         /// Контейнер уже удалён
         /// </summary>
-        AlreadyDeleted,
-
-        // Names of the same states used by the containers list
-        StartedUserOwned = Busy,
-        Stopped = Availiable
+        AlreadyDeleted
     }
 }

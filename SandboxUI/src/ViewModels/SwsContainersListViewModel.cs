@@ -160,12 +160,12 @@ namespace SandboxUI.ViewModels
                                 {
                                     if (containerSessionFromWcf != null)
                                     {
-                                        existedContainerModel.State = SwsContainerStates.StartedUserOwned;
+                                        existedContainerModel.State = SwsContainerStates.Busy;
                                         existedContainerModel.SessionId = containerSessionFromWcf.Id;
                                     }
                                     else
                                     {
-                                        existedContainerModel.State = SwsContainerStates.Stopped;
+                                        existedContainerModel.State = SwsContainerStates.Availiable;
                                         existedContainerModel.SessionId = null;
                                     }
                                 }
@@ -176,8 +176,8 @@ namespace SandboxUI.ViewModels
                                         SessionId = containerSessionFromWcf?.Id,
                                         ContainerId = containerId,
                                         State = containerSessionFromWcf != null
-                                            ? SwsContainerStates.StartedUserOwned
-                                            : SwsContainerStates.Stopped
+                                            ? SwsContainerStates.Busy
+                                            : SwsContainerStates.Availiable
                                     });
                                 }
                             }
