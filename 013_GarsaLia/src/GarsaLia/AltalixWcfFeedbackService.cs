@@ -27,7 +27,6 @@ namespace GarsaLia
         public SendAltalixDriverDemandsResponse SendAltalixDriverDemands(SendAltalixDriverDemandsRequest sendAltalixDriverDemandsRequest)
         {
             SendAltalixDriverDemandsResponse sendAltalixDriverDemandsResponse = new SendAltalixDriverDemandsResponse();
-            String callFailDesc = "It is cups";
 
             // Concurrency is Multiple on one shared instance, so calls can arrive before
             // initialization.
@@ -35,7 +34,7 @@ namespace GarsaLia
             {
                 // The receiver has not been initialized yet
                 sendAltalixDriverDemandsResponse.ErrorCode        = -1;
-                sendAltalixDriverDemandsResponse.ErrorDescription = callFailDesc;
+                sendAltalixDriverDemandsResponse.ErrorDescription = "It is cups";
                 return sendAltalixDriverDemandsResponse;
             }
 
