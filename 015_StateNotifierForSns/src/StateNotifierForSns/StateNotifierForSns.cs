@@ -4,6 +4,7 @@ using StateNotifierForSns.Abstractions;
 using StateNotifierForSns.Models;
 using SwsCommon.Extensions;
 using SwsCommon.Interfaces;
+using SwsConstantsCLI;
 using System;
 using System.Threading;
 
@@ -30,11 +31,10 @@ namespace StateNotifierForSns
             _eventAdapter = eventAdapter;
             _registryManager = registryManager;
             // A foreground thread keeps the process alive until Dispose sets the stop flag.
-            Thread SnesNotifyThreadObj = new Thread(DoNotifySnes)
+            new Thread(DoNotifySnes)
             {
                 IsBackground = false
-            };
-            SnesNotifyThreadObj.Start();
+            }.Start();
         }
 
         #endregion
@@ -57,7 +57,7 @@ namespace StateNotifierForSns
             {
                 // Sleeping first means the first read happens 500 ms after construction. After
                 // Dispose, the thread exits within one sleep plus one pass.
-                Thread.Sleep(500);
+                Thread.Sleep(SwsConstants.SNESNotifyTimeoutMs);
 
                 // All three reads share one try block. If one throws, the reads after it are
                 // skipped for this pass, and their older values are compared.
