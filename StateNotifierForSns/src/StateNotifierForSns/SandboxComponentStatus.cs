@@ -1,5 +1,6 @@
 using System;
 using System.ServiceProcess;
+using SwsConstantsCLI;
 
 namespace StateNotifierForSns
 {
@@ -22,7 +23,7 @@ namespace StateNotifierForSns
          *  3 - terminating
          *  4 - running
         */
-        public uint CurrentState = 0;
+        public uint CurrentState = SwsConstants.SNES_COMPONENT_STATE_UNDEFINDED;
 
         public SandboxComponentStatus()
         {
@@ -35,7 +36,7 @@ namespace StateNotifierForSns
             CurrentState = GetSandboxComponentState();
 
             // Enabled means fully running; a partial start counts as disabled.
-            Enabled = (CurrentState == 4) ? true : false;
+            Enabled = (CurrentState == SwsConstants.SNES_COMPONENT_STATE_RUNNING) ? true : false;
 
             // This flag is always false because nothing sets it.
             RebootRequired = false;
@@ -74,13 +75,13 @@ namespace StateNotifierForSns
             strStatus += "</RebootRequired>";
 
             strStatus += "<CurrentState>";
-            if (CurrentState == 4)
+            if (CurrentState == SwsConstants.SNES_COMPONENT_STATE_RUNNING)
                 strStatus += "<running>";
-            else if (CurrentState == 1)
+            else if (CurrentState == SwsConstants.SNES_COMPONENT_STATE_STOPPED)
                 strStatus += "<stopped>";
-            else if (CurrentState == 3)
+            else if (CurrentState == SwsConstants.SNES_COMPONENT_STATE_STOP_PENDING)
                 strStatus += "<stop_pending>";
-            else if (CurrentState == 2)
+            else if (CurrentState == SwsConstants.SNES_COMPONENT_STATE_START_PENDING)
                 strStatus += "<start_pending>";
             else
                 strStatus += "<undefined>";
@@ -120,7 +121,7 @@ namespace StateNotifierForSns
                 resultSwsFileMon == ServiceControllerStatus.Running &&
                 resultSwsNetMon == ServiceControllerStatus.Running)
             {
-                return 4;
+                return SwsConstants.SNES_COMPONENT_STATE_RUNNING;
             }
             else if (resultSwsService == ServiceControllerStatus.Stopped &&
                 resultSwsDriver == ServiceControllerStatus.Stopped &&
@@ -128,7 +129,7 @@ namespace StateNotifierForSns
                 resultSwsFileMon == ServiceControllerStatus.Stopped &&
                 resultSwsNetMon == ServiceControllerStatus.Stopped)
             {
-                return 1;
+                return SwsConstants.SNES_COMPONENT_STATE_STOPPED;
             }
             else if ((resultSwsService == ServiceControllerStatus.Running ||
                 resultSwsService == ServiceControllerStatus.StartPending) &&
@@ -141,7 +142,7 @@ namespace StateNotifierForSns
                 (resultSwsNetMon == ServiceControllerStatus.Running ||
                 resultSwsNetMon == ServiceControllerStatus.StartPending))
             {
-                return 2;
+                return SwsConstants.SNES_COMPONENT_STATE_START_PENDING;
             }
             else if ((resultSwsService == ServiceControllerStatus.Stopped ||
                 resultSwsService == ServiceControllerStatus.StopPending) &&
@@ -154,10 +155,10 @@ namespace StateNotifierForSns
                 (resultSwsNetMon == ServiceControllerStatus.Stopped ||
                 resultSwsNetMon == ServiceControllerStatus.StopPending))
             {
-                return 3;
+                return SwsConstants.SNES_COMPONENT_STATE_STOP_PENDING;
             }
 
-            return 0;
+            return SwsConstants.SNES_COMPONENT_STATE_UNDEFINDED;
         }
 
         /// <summary>
