@@ -511,12 +511,11 @@ namespace SwsCommon
         public static void CheckTrustInSecureCatalog(SwsExeTrustLevelItem swsExeTrustLevelItem)
         {
             IntPtr catAdminHandle = new IntPtr(0);
-            IntPtr catInfoHandle = new IntPtr(0);
             IntPtr hashedFileStorage = new IntPtr(0);
             var catGuid = new Guid(NativeMethods.DriverActionVerify);
             IntPtr p_WinTrust_Verify_Ignore = new IntPtr(-1);
             
-            Vanara.PInvoke.WinTrust.SafeHCATADMIN catInfoAdmin =
+            Vanara.PInvoke.WinTrust.SafeHCATADMIN catAdmin =
                 new Vanara.PInvoke.WinTrust.SafeHCATADMIN(catAdminHandle, true);
 
             //Create pinned pointer for GUID
@@ -525,7 +524,7 @@ namespace SwsCommon
 
             // The admin context uses SHA256, so both the file hash and the catalog lookup below
             // use SHA256.
-            var result = Vanara.PInvoke.WinTrust.CryptCATAdminAcquireContext2(out catInfoAdmin, 
+            var result = Vanara.PInvoke.WinTrust.CryptCATAdminAcquireContext2(out catAdmin, 
                 pinnedGuidAddr, "SHA256", hashedFileStorage, 0);
 
             using (var fs = new FileStream(swsExeTrustLevelItem.wszExecutablePath, FileMode.Open, FileAccess.Read))
@@ -538,17 +537,17 @@ namespace SwsCommon
                 uint lenHash = 100;
                 IntPtr hashDataPtr = Marshal.AllocHGlobal(100);
 
-                result = Vanara.PInvoke.WinTrust.CryptCATAdminCalcHashFromFileHandle2(catInfoAdmin, aFile, ref lenHash, hashDataPtr, 0);
+                result = Vanara.PInvoke.WinTrust.CryptCATAdminCalcHashFromFileHandle2(catAdmin, aFile, ref lenHash, hashDataPtr, 0);
         
                 
                 Vanara.PInvoke.WinTrust.HCATINFO aCat = new Vanara.PInvoke.WinTrust.HCATINFO();
-                var catAdmin = Vanara.PInvoke.WinTrust.CryptCATAdminEnumCatalogFromHash(catInfoAdmin, hashDataPtr, lenHash, 0, ref aCat);
+                var catInfo = Vanara.PInvoke.WinTrust.CryptCATAdminEnumCatalogFromHash(catAdmin, hashDataPtr, lenHash, 0, ref aCat);
 
                 string catFilePath;
                 // If no system catalog lists the hash, the code looks for a package catalog at
                 // <exe folder>\AppxMetadata\CodeIntegrity.cat. If that file is missing, the
                 // executable is Untrusted.
-                if (catAdmin.IsInvalid || ((Vanara.PInvoke.SafeHANDLE) catAdmin).IsNull)
+                if (catInfo.IsInvalid || catInfo.IsNull)
                 {
                     catFilePath = Path.GetDirectoryName(swsExeTrustLevelItem.wszExecutablePath) + $"\\AppxMetadata\\CodeIntegrity.cat";
                     if(!File.Exists(catFilePath))
@@ -562,7 +561,7 @@ namespace SwsCommon
                     var catDesc = new NativeMethods.CATALOG_INFO();
                     // The catalog file path is taken from the catalog context found by the hash
                     // lookup.
-                    NativeMethods.CryptCATCatalogInfoFromContext((Vanara.PInvoke.WinTrust.HCATINFO)catAdmin, ref catDesc, 0);
+                    NativeMethods.CryptCATCatalogInfoFromContext((Vanara.PInvoke.WinTrust.HCATINFO)catInfo, ref catDesc, 0);
                     catFilePath = catDesc.wszCatalogFile;
                 }
 
@@ -574,7 +573,7 @@ namespace SwsCommon
                 Vanara.PInvoke.WinTrust.WINTRUST_CATALOG_INFO wtc = new Vanara.PInvoke.WinTrust.WINTRUST_CATALOG_INFO();
                 wtc.dwCatalogVersion = 0;
                 wtc.pcwszCatalogFilePath = new Vanara.InteropServices.StrPtrUni(catFilePath);
-                wtc.hCatAdmin = catInfoAdmin;
+                wtc.hCatAdmin = catAdmin;
                 wtc.pbCalculatedFileHash = hashDataPtr;
                 wtc.cbCalculatedFileHash = lenHash;
                 wtc.pcwszMemberFilePath = new Vanara.InteropServices.StrPtrUni(swsExeTrustLevelItem.wszExecutablePath);
