@@ -120,7 +120,7 @@ namespace SwsCommon
 
             if (elevated) 
             {
-                var dwLength = (uint)0;
+                var dwLength = 0u;
                 // This first call passes no buffer and is expected to fail. It only fills dwLength
                 // with the size needed for the TOKEN_LINKED_TOKEN data.
                 NativeMethods.GetTokenInformation(activeSessionTokenRaw, NativeMethods.TOKEN_INFORMATION_CLASS.TokenLinkedToken, IntPtr.Zero, dwLength, out dwLength);
@@ -136,7 +136,7 @@ namespace SwsCommon
 
                 // The linked-token structure starts with the token handle, so the handle is read
                 // from offset 0. From here on, activeSessionTokenRaw refers to the linked token.
-                activeSessionTokenRaw = (IntPtr)Marshal.ReadIntPtr(linkedToken);
+                activeSessionTokenRaw = Marshal.ReadIntPtr(linkedToken);
 
                 Marshal.FreeHGlobal(linkedToken);
             }
