@@ -20,8 +20,8 @@ namespace SwsCommon.Extensions
 
         public static string GetName(this byte type)
         {
-            // The no-logging flag is masked off first, so an action keeps its name whether or not
-            // logging is suppressed. An unknown value gives an empty string.
+            // The monitor flag is masked off first, so an action keeps its name whether or not
+            // it is monitored. An unknown value gives an empty string.
             switch (type & ~SwsConstantsCLI.SwsConstants.C_SWS_ACTION_FLAG_MONITOR)
             {
                 case SwsConstantsCLI.SwsConstants.C_SWS_ACTION_ALLOW:
@@ -48,9 +48,8 @@ namespace SwsCommon.Extensions
         {
 
             // A null instance is passed because constant fields are static.
-            object actionsClassInstance = null;
             var actionFieldName = constantFields
-                .FirstOrDefault(x => x.Name.Contains("ACCESS") && x.GetValue(actionsClassInstance) is byte value &&
+                .FirstOrDefault(x => x.Name.Contains("ACCESS") && x.GetValue(null) is byte value &&
                     value == actionValue)?.Name;
 
             return actionFieldName != null ? Resources.ResourceManager.GetObject(actionFieldName)?.ToString() : "Action";
@@ -63,9 +62,8 @@ namespace SwsCommon.Extensions
         /// </summary>
         public static string GetCategoryName(this uint categoryValue)
         {
-            object actionsClassInstance = null;
             var ruleTypeFieldName = constantFields
-                .FirstOrDefault(x => x.Name.Contains("RULE") && x.GetValue(actionsClassInstance) is uint value &&
+                .FirstOrDefault(x => x.Name.Contains("RULE") && x.GetValue(null) is uint value &&
                     value == categoryValue)?.Name;
             return ruleTypeFieldName != null
                       ? Resources.ResourceManager.GetObject(ruleTypeFieldName)?.ToString()
