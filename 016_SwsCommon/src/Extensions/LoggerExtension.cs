@@ -32,10 +32,10 @@ namespace SwsCommon.Extensions
 
             // The last frame is where unwinding stopped, so errors are grouped by that method's
             // class.
-            string k = GetMethodName(exception);
+            string key = GetClassName(exception);
 
             // No frames gives no key, and the error is never logged.
-            if (!string.IsNullOrEmpty(k) && exceptionsDictionary.TryAdd(k, exception))
+            if (!string.IsNullOrEmpty(key) && exceptionsDictionary.TryAdd(key, exception))
             {
                 logMessage = logMessage ?? exception?.Message;
                 logger.LogError(exception, logMessage);
@@ -75,7 +75,7 @@ namespace SwsCommon.Extensions
         /// </summary>
         /// <param name="exception">Исключение.</param>
         /// <returns></returns>
-        private static string GetMethodName(Exception exception)
+        private static string GetClassName(Exception exception)
         {
             var stackTrace = new System.Diagnostics.StackTrace(exception).GetFrames();
             var stackFrame = stackTrace?.LastOrDefault();
