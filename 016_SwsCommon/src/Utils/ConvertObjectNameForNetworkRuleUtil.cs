@@ -63,10 +63,10 @@ namespace SwsCommon.Utils
         for (int i = 0; i < 4; i++)
         {
           ushort.TryParse(adrr[i], System.Globalization.NumberStyles.HexNumber,
-            System.Globalization.CultureInfo.CurrentCulture, out ushort i_);
+            System.Globalization.CultureInfo.CurrentCulture, out ushort octet);
 
-          string j_ = decimal.ToByte(i_).ToString();
-          remoteAdrrD += j_;
+          string octetText = decimal.ToByte(octet).ToString();
+          remoteAdrrD += octetText;
 
           if (i < 3)
             remoteAdrrD += ".";
@@ -87,10 +87,10 @@ namespace SwsCommon.Utils
         for (int i = 0; i < 4; i++)
         {
           ushort.TryParse(mask[i], System.Globalization.NumberStyles.HexNumber,
-            System.Globalization.CultureInfo.CurrentCulture, out ushort i_);
+            System.Globalization.CultureInfo.CurrentCulture, out ushort octet);
 
-          string j_ = decimal.ToByte(i_).ToString();
-          remoteMaskD += j_;
+          string octetText = decimal.ToByte(octet).ToString();
+          remoteMaskD += octetText;
 
           if (i < 3)
             remoteMaskD += ".";
@@ -125,22 +125,22 @@ namespace SwsCommon.Utils
 
       foreach (string x in parametrsNetworkRule)
       {
-        var xx = x.Split('=');
+        var nameValue = x.Split('=');
 
-        if (xx.Count() < 2)
+        if (nameValue.Count() < 2)
           continue;
 
-        switch (xx[0].ToLower())
+        switch (nameValue[0].ToLower())
         {
           case "protocol":
             // Protocol names are matched upper-cased against the dictionary keys.
-            if (!protocols.Keys.Contains(xx[1].ToUpper()))
+            if (!protocols.Keys.Contains(nameValue[1].ToUpper()))
               continue;
-            formulated_protocol = protocols[xx[1].ToUpper()];
+            formulated_protocol = protocols[nameValue[1].ToUpper()];
             break;
           case "localport":
 
-            if (!ushort.TryParse(xx[1], out ushort locport))
+            if (!ushort.TryParse(nameValue[1], out ushort locport))
               continue;
             string locport_tmp = locport.ToString("X");
             // Left-pads to 4 hex digits, e.g. 443 becomes "01BB".
@@ -148,7 +148,7 @@ namespace SwsCommon.Utils
             break;
 
           case "remoteport":
-            if (!ushort.TryParse(xx[1], out ushort remport))
+            if (!ushort.TryParse(nameValue[1], out ushort remport))
               continue;
             string remport_tmp = remport.ToString("X");
             formulated_remoteport = new string('0', 4 - remport_tmp.Length) + remport_tmp;
@@ -157,10 +157,10 @@ namespace SwsCommon.Utils
           case "remoteaddress":
             // IPAddress.TryParse also accepts IPv6 and short IPv4 forms; those have no four
             // decimal octets to encode and keep the default.
-            if (!IPAddress.TryParse(xx[1], out IPAddress adrr))
+            if (!IPAddress.TryParse(nameValue[1], out IPAddress adrr))
               continue;
 
-            string[] address = xx[1].Split('.');
+            string[] address = nameValue[1].Split('.');
             if (address.Length != 4 || !address.All(part => byte.TryParse(part, out _)))
               continue;
 
@@ -168,28 +168,28 @@ namespace SwsCommon.Utils
 
             for (int j = 0; j < 4; j++)
             {
-              byte k_ = byte.Parse(address[j]);
-              string j_ = k_.ToString("X");
-              reversedRemoteAddr += new string('0', 2 - j_.Length) + j_;
+              byte octet = byte.Parse(address[j]);
+              string octetHex = octet.ToString("X");
+              reversedRemoteAddr += new string('0', 2 - octetHex.Length) + octetHex;
             }
             formulated_remoteaddress = reversedRemoteAddr;
             break;
 
           case "remoteaddressmask":
-            if (!IPAddress.TryParse(xx[1], out IPAddress mask))
+            if (!IPAddress.TryParse(nameValue[1], out IPAddress mask))
               continue;
 
-            string[] maskmask = xx[1].Split('.');
-            if (maskmask.Length != 4 || !maskmask.All(part => byte.TryParse(part, out _)))
+            string[] maskOctets = nameValue[1].Split('.');
+            if (maskOctets.Length != 4 || !maskOctets.All(part => byte.TryParse(part, out _)))
               continue;
 
               string reversedRemoteAddrMask = "";
 
             for (int j = 0; j < 4; j++)
             {
-              byte k_ = byte.Parse(maskmask[j]);
-              string j_ = k_.ToString("X");
-              reversedRemoteAddrMask += new string('0', 2 - j_.Length) + j_;
+              byte octet = byte.Parse(maskOctets[j]);
+              string octetHex = octet.ToString("X");
+              reversedRemoteAddrMask += new string('0', 2 - octetHex.Length) + octetHex;
             }
 
             formulated_remoteaddressmask = reversedRemoteAddrMask;
